@@ -85,7 +85,6 @@ public class ColosseumScene : SceneBase {
 				}
 				
 				friendList = list;
-				CheckOvertake(list);
 				
 				socialListObj.SetActiveEx(true);
 				
@@ -102,6 +101,7 @@ public class ColosseumScene : SceneBase {
 						var msgSocialFriend = res.Social_friends.Find( f=> f.Lord_id == lord.Id);
 						msgSocialFriend.Social_id = userInfo.id;
 					}
+					CheckOvertake(list);
 					
 					// Only friends with a social id, a matching server record and a best streak
 					// above zero are listed.

@@ -1,0 +1,6 @@
+public enum TrackType
+{
+	None,
+	Bone,
+	Target
+}

@@ -1,0 +1,6 @@
+public static class AppsflyerBridge
+{
+	public static void SetUserId(string id) {
+		AppsFlyer.setCustomerUserID(id);
+	}
+}

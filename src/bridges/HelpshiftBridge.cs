@@ -1,0 +1,6 @@
+public static class HelpshiftBridge
+{
+	public static void SetUserIdentifier(string id) {
+		Helpshift.HelpshiftSdk.setUserIdentifier(id);
+	}
+}

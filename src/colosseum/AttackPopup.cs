@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using config.ex;
+
+// Keeps one saved deck (hero ids) per kind of battle.
+public static class AttackPopup {
+	public enum DECK { E_DECK_COLOSSEUM, E_DECK_PORTAL }
+
+	static string Key(DECK deck) {
+		return "deck." + deck;
+	}
+
+	// The saved deck mapped onto `all` in saved order; null when none is saved or none is left.
+	public static List<MsgHero> GetDeckInfo(DECK deck, List<MsgHero> all) {
+		var saved = GamePrefs.GetString(Key(deck), "");
+		if (saved.IsEmpty() || all == null) {
+			return null;
+		}
+		var list = new List<MsgHero>();
+		foreach (var id in saved.Split(',')) {
+			var hero = all.Find(h => h != null && h.Id == id);
+			if (hero != null) {
+				list.Add(hero);
+			}
+		}
+		return list.Count > 0 ? list : null;
+	}
+
+	public static void SeveDack(DECK deck, List<MsgHero> heroes) {
+		GamePrefs.SetString(Key(deck), string.Join(",", heroes.ConvertAll(h => h.Id)));
+	}
+}

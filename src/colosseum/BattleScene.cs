@@ -1,0 +1,33 @@
+using UnityEngine;
+using com.evlalix.network;
+
+// Stands in for the battle renderer: a colosseum battle is reported done at once and its result shown.
+public class BattleScene : SceneBase {
+	public static MsgColosseum preColosseum;
+	static BattleReportData data;
+	static string returnScene;
+
+	public static void Load(BattleReportData battle, string returnTo, string fallback) {
+		data = battle;
+		// The return scene (explore) is not in this slice, so leaving goes to the fallback.
+		returnScene = fallback ?? returnTo;
+		SceneLoader.Load(SceneName.battle.ToString());
+	}
+
+	protected override void Init(ButtonHandler buttonHandler) {
+		var battle = data;
+		data = null;
+		if (battle != null && battle.type == BattleType.Colosseum) {
+			Net.Instance.ColosseumBattleDone(battle.battleId, delegate(MsgColosseumBattledoneResponse res) {
+				preColosseum = null;
+				ColoResultPopup.Open(res);
+			});
+		}
+	}
+
+	protected override void OnButtonImpl(KeyCode button, input.ex.ButtonState state) {
+		if (button == KeyCode.Escape && state == input.ex.ButtonState.Released) {
+			SceneLoader.Load(returnScene ?? SceneName.city.ToString());
+		}
+	}
+}

@@ -1,0 +1,22 @@
+public class FriendInfoPopupData {
+	public MsgLegionMember member;
+	public FriendInfoPopup.INVITE_PROFILE invite;
+	public DPL.Friend dpFriend;
+
+	public FriendInfoPopupData(MsgLegionMember member, FriendInfoPopup.INVITE_PROFILE invite, DPL.Friend dpFriend) {
+		this.member = member;
+		this.invite = invite;
+		this.dpFriend = dpFriend;
+	}
+}
+
+// A lord's info: the platform name as title, the server's name and level as text.
+public class FriendInfoPopup : TextPopup {
+	public enum INVITE_PROFILE { GUILD, FRIEND }
+
+	public static void Open(FriendInfoPopupData d) {
+		var social = d.dpFriend != null ? d.dpFriend.name : null;
+		var info = d.member != null ? string.Format("{0} Lv.{1}", d.member.Name, d.member.Villains_level) : null;
+		Show<FriendInfoPopup>(social, info, null, null);
+	}
+}

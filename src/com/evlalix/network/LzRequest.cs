@@ -1,0 +1,36 @@
+using API;
+
+namespace com.evlalix.network {
+	/// Common part of PayloadRequest and VoidRequest: LzServer sends it, failures go to the caller or a popup.
+	internal abstract class LzRequest {
+		readonly LzServer server;
+		internal ErrorCallback failure;
+
+		protected LzRequest(LzServer server) {
+			this.server = server;
+		}
+
+		protected abstract void Send(APIClient api);
+
+		internal virtual void SendWith(APIClient api) {
+			Send(api);
+		}
+
+		internal void Post() {
+			if (server == null) {
+				ErrorCallback(-1, "No server address", "EC_NET");
+			} else {
+				server.Send(this);
+			}
+		}
+
+		internal virtual void ErrorCallback(int code, string msg, string msgCode) {
+			Net.log.Warn("{0} failed: {1} {2} {3}", GetType().Name, code, msgCode, msg);
+			if (failure != null) {
+				failure(code, msg, msgCode);
+			} else {
+				ErrorMessagePopup.OpenNetErrorPopup(code, msg, msgCode, null);
+			}
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using API;
+
+namespace com.evlalix.network {
+	// the quests
+	internal class QuestListRequest : PayloadRequest<MsgQuestListResponse> {
+		internal QuestListRequest(LzServer server) : base(server) {
+		}
+
+		protected override void Send(APIClient api) {
+			api.quest_list(new SuccessCallback(ApiCallback), new FailCallback(ErrorCallback));
+		}
+	}
+}

@@ -1,0 +1,10 @@
+// Server and CDN addresses as the platform gives them.
+public class DPLBridge : mulova.platform.IPlatformBridge {
+	public string GetServerAddress() {
+		return DPL.Core.ServerAddress;
+	}
+
+	public string GetCdnAddress() {
+		return DPL.Core.CdnAddress;
+	}
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using com.evlalix.network;
+
+// The game's data tables, built once the game server's setting is in (the message table is compiled in).
+public static class DownloadScene {
+	public static readonly Dictionary<string, MsgLeague> leagues = new Dictionary<string, MsgLeague>();
+
+	public static void InitTable() {
+		leagues.Clear();
+		Net.Instance.GetSetting().Leagues.ForEachEx(l => leagues[l.Type_league] = l);
+	}
+}

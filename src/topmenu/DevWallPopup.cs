@@ -1,0 +1,20 @@
+using com.evlalix.network;
+
+// A building and the lord's broken buildings that the elixir mends.
+public class DevWallPopup : PlainPopup {
+	public static void Open(string buildingId) {
+		PopupManager.Open<DevWallPopup>(buildingId);
+	}
+
+	public override TopMenu.UI_MODE GetUiMode() {
+		return TopMenu.UI_MODE.DEV;
+	}
+
+	protected override TopMenuInfo Info() {
+		return new TopMenuInfo(Message.Get((string)seed), null, null, (string)seed);
+	}
+
+	protected override string Show(object seed) {
+		return seed + "\n" + Dump(Net.Instance.GetLord().Alert.Broken_buildings);
+	}
+}

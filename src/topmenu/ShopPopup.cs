@@ -1,0 +1,27 @@
+using com.evlalix.network;
+
+public enum ShopPopupTabs {
+	CARD,
+	RUNE,
+}
+
+public class ShopPopup : PlainPopup {
+	public static void Open(ShopPopupTabs tab) {
+		PopupManager.Open<ShopPopup>(tab);
+	}
+
+	public override TopMenu.UI_MODE GetUiMode() {
+		return TopMenu.UI_MODE.SHOP;
+	}
+
+	protected override TopMenuInfo Info() {
+		return new TopMenuInfo(Message.Get("Shop"), Message.Get(seed.ToString()), null, "shop");
+	}
+
+	// The tab, then the shop's event labels.
+	protected override string Show(object seed) {
+		string str = seed.ToString();
+		Net.Instance.GetShopLabels().ForEachEx(l => str += "\n" + l.Label);
+		return str;
+	}
+}

@@ -1,0 +1,4 @@
+// The game's input root.
+public static class Engine {
+	public static readonly InputListenerStack InputListenerStack = new InputListenerStack();
+}

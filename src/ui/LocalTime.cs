@@ -1,0 +1,20 @@
+using UnityEngine;
+
+// Local times are whole seconds on the game clock; the server's "seconds from now" become Now + seconds.
+public static class LocalTime {
+	public static long Now {
+		get { return (long)Time.realtimeSinceStartup; }
+	}
+
+	public static long ToLocal(long secondsFromNow) {
+		return Now + secondsFromNow;
+	}
+
+	public static bool IsOver(long localTime) {
+		return Now >= localTime;
+	}
+
+	public static TimerData GetTaskTimer(MsgTask task) {
+		return new TimerData(task.Time_left);
+	}
+}

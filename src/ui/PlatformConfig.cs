@@ -1,0 +1,3 @@
+public static class PlatformConfig {
+	public static string UNITY_CLOUD = "slice-cloud-project";
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class SceneLoader {
+	public static void Load(string name) {
+		NetSyncBlocker.Clear();
+		Application.LoadLevel(name);
+	}
+}

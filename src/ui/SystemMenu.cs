@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public static class SystemMenu {
+	public static void QuitGame() {
+		Application.Quit();
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+
+// A countdown to a local time.
+public class TimerData {
+	public readonly long endTime;
+
+	public TimerData(long localEndTime) {
+		endTime = localEndTime;
+	}
+
+	public bool IsOver() {
+		return GetTimeLeftTick() <= 0;
+	}
+
+	// Seconds left, never below 0.
+	public long GetTimeLeftTick() {
+		return Math.Max(0, endTime - LocalTime.Now);
+	}
+}

@@ -1,0 +1,40 @@
+// Stand-in for the game server's storage: the world it answers from, read from JSON (GAME_WORLD file or the embedded sample).
+using System;
+using System.IO;
+using LitJson;
+
+namespace API {
+	/// Times in the world are seconds on the host clock (so the sample's values read as seconds from the start).
+	public static class World {
+		static JsonData data;
+
+		public static JsonData Data {
+			get {
+				if (data == null) {
+					Reset();
+				}
+				return data;
+			}
+		}
+
+		public static void Load(string json) {
+			data = JsonMapper.ToObject(json);
+		}
+
+		public static void Reset() {
+			string path = Environment.GetEnvironmentVariable("GAME_WORLD");
+			if (!string.IsNullOrEmpty(path)) {
+				Load(File.ReadAllText(path));
+				return;
+			}
+			using (Stream s = typeof(World).Assembly.GetManifestResourceStream("world.json"))
+			using (StreamReader r = new StreamReader(s)) {
+				Load(r.ReadToEnd());
+			}
+		}
+
+		internal static long Now {
+			get { return (long)UnityEngine.Time.realtimeSinceStartup; }
+		}
+	}
+}

@@ -1,0 +1,11 @@
+// Stand-in for NGUI: a text label.
+using UnityEngine;
+
+public class UILabel : UIWidget
+{
+	public enum Effect { None, Shadow, Outline }
+
+	public string text = "";
+	public Effect effectStyle;
+	public Color effectColor = Color.black;
+}

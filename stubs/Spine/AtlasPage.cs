@@ -1,0 +1,9 @@
+// Stand-in for the Spine runtime: one page (texture) of a texture atlas.
+namespace Spine
+{
+	public class AtlasPage
+	{
+		public string name;
+		public object rendererObject;
+	}
+}

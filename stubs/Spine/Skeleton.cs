@@ -1,0 +1,8 @@
+// Stand-in for the Spine runtime: a posed skeleton.
+namespace Spine
+{
+	public class Skeleton
+	{
+		public float x, y;
+	}
+}

@@ -1,0 +1,22 @@
+// Stand-in for the Unity engine (UnityEngine): a script component; its lifecycle methods are found by name.
+using System.Collections;
+
+namespace UnityEngine
+{
+	public class MonoBehaviour : Behaviour
+	{
+		public Coroutine StartCoroutine(IEnumerator routine) {
+			return Player.StartRoutine(this, routine);
+		}
+
+		public void StopCoroutine(Coroutine routine) {
+			if (routine != null) {
+				routine.done = true;
+			}
+		}
+
+		public void StopAllCoroutines() {
+			Player.StopRoutines(this);
+		}
+	}
+}

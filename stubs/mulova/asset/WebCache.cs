@@ -1,0 +1,26 @@
+// Stand-in for the in-house framework (asset.ex): a texture cache by URL; one blank texture per URL, answered at once.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace asset.ex
+{
+	public class WebCache
+	{
+		public static readonly WebCache Cache = new WebCache();
+		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
+
+		// An empty URL answers null.
+		public void GetTexture(string url, Action<Texture> callback, int timeoutMs) {
+			if (string.IsNullOrEmpty(url)) {
+				callback(null);
+				return;
+			}
+			Texture t;
+			if (!textures.TryGetValue(url, out t)) {
+				textures[url] = t = new Texture2D(1, 1) { name = url };
+			}
+			callback(t);
+		}
+	}
+}
