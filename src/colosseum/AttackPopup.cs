@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using config.ex;
 
-// Keeps one saved deck (hero ids) per kind of battle.
 public static class AttackPopup {
 	public enum DECK { E_DECK_COLOSSEUM, E_DECK_PORTAL }
 
@@ -9,7 +8,7 @@ public static class AttackPopup {
 		return "deck." + deck;
 	}
 
-	// The saved deck mapped onto `all` in saved order; null when none is saved or none is left.
+	// null when none is saved or left
 	public static List<MsgHero> GetDeckInfo(DECK deck, List<MsgHero> all) {
 		var saved = GamePrefs.GetString(Key(deck), "");
 		if (saved.IsEmpty() || all == null) {

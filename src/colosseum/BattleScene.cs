@@ -1,7 +1,7 @@
 using UnityEngine;
 using com.evlalix.network;
 
-// Stands in for the battle renderer: a colosseum battle is reported done at once and its result shown.
+// Stands in for the battle renderer: a colosseum battle ends at once.
 public class BattleScene : SceneBase {
 	public static MsgColosseum preColosseum;
 	static BattleReportData data;
@@ -9,7 +9,7 @@ public class BattleScene : SceneBase {
 
 	public static void Load(BattleReportData battle, string returnTo, string fallback) {
 		data = battle;
-		// The return scene (explore) is not in this slice, so leaving goes to the fallback.
+		// explore is not in this slice
 		returnScene = fallback ?? returnTo;
 		SceneLoader.Load(SceneName.battle.ToString());
 	}

@@ -12,7 +12,6 @@ public class ColoBoastData {
 	}
 }
 
-// Tells the player whose best streak they have just passed.
 public class ColoBoastPopup : TextPopup {
 	public static void Open(ColoBoastData d) {
 		var friendName = d.dpFriend != null ? d.dpFriend.name : d.friendRecord.Lord_id;

@@ -1,7 +1,6 @@
 using System;
 using com.evlalix.network;
 
-// The colosseum's doors: one ColosseumOptionCell per option; choosing one starts its battle.
 public class ColoOptionPopup : PopupBase {
 	public mulova.ngui.UIGridLayout grid;
 

@@ -1,7 +1,6 @@
 using System;
 using com.evlalix.network;
 
-// The colosseum ranking: loads the ranking and shows its reward plans in the tab.
 public class ColoRankingPopup : PopupBase {
 	public ColoRwdPlanTab tab;
 	public MsgColosseumRankingResponse res;

@@ -10,7 +10,6 @@ public class FriendInfoPopupData {
 	}
 }
 
-// A lord's info: the platform name as title, the server's name and level as text.
 public class FriendInfoPopup : TextPopup {
 	public enum INVITE_PROFILE { GUILD, FRIEND }
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// Shows the might sum of a party.
 public class HeroMightView : MonoBehaviour {
 	public UILabel might;
 	int total;

@@ -1,4 +1,3 @@
-// One hero of HeroSelectView's grid; a tap hands the cell to the view's selectCallback.
 public class HeroSelectCell : mulova.ngui.UIGridCell {
 	public UIToggle toggle;
 	public UIButton button;
@@ -9,7 +8,7 @@ public class HeroSelectCell : mulova.ngui.UIGridCell {
 
 	protected override void InitCell(object val) {
 		var data = (HeroSelectCellData)val;
-		// A refresh with the same hero keeps the selection; another hero starts unselected.
+		// the same hero keeps its selection
 		if (Hero == null || data.hero == null || Hero.Id != data.hero.Id) {
 			toggle.value = false;
 		}

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// A grid of the player's heroes to pick from; remembers the order in which cells were selected.
 public class HeroSelectView : MonoBehaviour {
 	public mulova.ngui.UIGridLayout heroGrid;
 	public List<MsgHero> heroes;
@@ -42,7 +41,7 @@ public class HeroSelectView : MonoBehaviour {
 		sorterCallback = callback;
 	}
 
-	// Sorts by the sort items in turn (ties go to the next one) and fills the grid.
+	// ties go to the next sort item
 	public void SetHeroGrid(mulova.ngui.UIGridModel model, HeroCellFilter filter) {
 		Clear();
 		if (sorters.IsNotEmpty()) {
@@ -81,7 +80,6 @@ public class HeroSelectView : MonoBehaviour {
 		return cells.ConvertAll(c => c.Hero);
 	}
 
-	// Each hero of the list is picked as if tapped, in list order.
 	public void SelectHeroes(List<MsgHero> list) {
 		foreach (var h in list) {
 			var cell = cells.Find(c => c.Hero != null && c.Hero.Id == h.Id);
@@ -96,7 +94,7 @@ public class HeroSelectView : MonoBehaviour {
 		SelectHeroes(selectable.GetRange(0, Math.Min(count, selectable.Count)));
 	}
 
-	// Selected cells in the order they were selected.
+	// in the order of selection
 	public List<HeroSelectCell> GetSelectedHeroes() {
 		order.RemoveAll(c => !c || !c.toggle.value);
 		foreach (var c in cells) {

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-// One slot of a party: shows the hero model of a card (here its card id) while in use.
 public class HeroSkeletonView : MonoBehaviour {
 	public UILabel label;
 

@@ -1,4 +1,3 @@
-// One reward of a ranking plan: its icon and text.
 public class RewardCell : mulova.ngui.UIGridCell {
 	public mulova.ngui.TexLoader icon;
 	public UILabel text;

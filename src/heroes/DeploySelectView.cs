@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// The owned heroes beside a HeroDeployView: marks the thumbnails of the placed ones.
 public class DeploySelectView : MonoBehaviour {
 	public List<MsgHero> selected = new List<MsgHero>();
 

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using mulova.scene;
 
-// One place of a HeroDeployView: the hero's labels, HP and model, the matchup and drag markers.
 public class HeroDeploySlot : MonoBehaviour {
 	public enum DeploySlotStatus { Good, Bad, Soso }
 
@@ -29,7 +28,7 @@ public class HeroDeploySlot : MonoBehaviour {
 		button.SetCallback(() => selectCallback.Call(this));
 	}
 
-	// A null hero empties the slot and reports no model at once; otherwise the model loads and then onLoaded runs.
+	// a null hero empties the slot and reports no model at once
 	public void SetHero(MsgHero hero, bool readOnly, DeploySlotStatus status, Action<HeroSkeleton> onLoaded, bool realHp) {
 		this.readOnly = readOnly;
 		SetGoodBadStatus(status);
@@ -59,7 +58,6 @@ public class HeroDeploySlot : MonoBehaviour {
 		skelView.Clear();
 	}
 
-	// Selecting a slot takes the selection from its sibling slots.
 	public void Select(bool sel) {
 		selected = sel;
 		selection.SetActiveEx(sel);
@@ -77,7 +75,7 @@ public class HeroDeploySlot : MonoBehaviour {
 		selectCallback = callback;
 	}
 
-	// A read-only slot is no drop target, so it records the status but shows no drag marker.
+	// a read-only slot is no drop target: no drag marker
 	public void SetDragStatus(DeploySlotStatus status) {
 		dragStatus = status;
 		if (!readOnly) {

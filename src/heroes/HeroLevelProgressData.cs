@@ -1,4 +1,4 @@
-// A hero's level bar before and after a gain; progress is the fill of the level, 0..1.
+// progress: the fill of the level, 0..1
 public class HeroLevelProgressData {
 	public int oldLevel;
 	public float oldProgress;

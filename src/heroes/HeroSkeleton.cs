@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-// A hero's animated model. The art is not in this slice: a load keeps the card id and ends on the next frame.
+// No art in this slice: a load keeps the card id and ends on the next frame.
 public class HeroSkeleton : MonoBehaviour {
 	public string cardId;
 	public int sortingOrder;
@@ -13,7 +13,7 @@ public class HeroSkeleton : MonoBehaviour {
 		return loaded;
 	}
 
-	// A load superseded by a later Load or Clear still calls its done, so a waiting sequence goes on, but leaves nothing loaded.
+	// a superseded load still calls done but leaves nothing loaded
 	public void Load(string cardId, Action done) {
 		version++;
 		loaded = false;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-// One bar drawn as three stacked segments, each filled 0..1.
 public class MultiProgressBar : MonoBehaviour {
 	public UIProgressBar[] bars;
 	float[] values = new float[3];

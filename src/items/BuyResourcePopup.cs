@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using mulova.ngui;
 using com.evlalix.network;
 
-// Lists the player's items that refill a resource, or with a task the tickets that shorten it.
+// items that refill a resource, or with a task the tickets that shorten it
 public class BuyResourcePopup : PopupBase {
 	public const string TIME_REDUCE = "TIME_REDUCE";
 	public UIGridLayout grid;
@@ -15,7 +15,6 @@ public class BuyResourcePopup : PopupBase {
 		PopupManager.Open<BuyResourcePopup>(Tuple.Create(type, task), callback);
 	}
 
-	// Re-lists from Net's items, so counts follow every use.
 	public void Refresh() {
 		string effect = task != null ? TIME_REDUCE : type.ToString();
 		List<BuyResourceCellData> list = new List<BuyResourceCellData>();
@@ -25,9 +24,6 @@ public class BuyResourcePopup : PopupBase {
 			}
 		}
 		grid.SetModel(this, list);
-	}
-
-	protected override void Init(UIWindow window) {
 	}
 
 	protected override void GetContents(object seed, Action callback) {
@@ -41,22 +37,7 @@ public class BuyResourcePopup : PopupBase {
 		Refresh();
 	}
 
-	protected override void PreOpen() {
-	}
-
-	protected override void PostOpen() {
-	}
-
-	protected override void SetContentsLazy() {
-	}
-
-	protected override void PreClose() {
-	}
-
 	protected override void PostClose() {
 		task = null;
-	}
-
-	protected override void OnFocusImpl(bool focus, object triggerObj) {
 	}
 }

@@ -1,7 +1,7 @@
 using System;
 using com.evlalix.network;
 
-// A running timed task of the game (a build, a research...): the server's task and what completing it does.
+// A running timed task: the server's task and what completing it does.
 public class TaskTimer {
 	MsgTask task;
 	Action<TaskTimer> onComplete;
@@ -12,13 +12,13 @@ public class TaskTimer {
 		this.onComplete = onComplete;
 	}
 
-	// Net replaces a task when a ticket shortens it, so the latest copy is looked up by id.
+	// Net replaces a shortened task: the latest by id
 	public MsgTask GetTask() {
 		MsgTask latest = Net.Instance.GetTasks().Find(t => t.Id == task.Id);
 		return latest ?? task;
 	}
 
-	// Completes the task once: later calls do nothing.
+	// once
 	public void OnCompleteButton() {
 		if (completed) {
 			return;

@@ -1,4 +1,3 @@
-// Server and CDN addresses as the platform gives them.
 public class DPLBridge : mulova.platform.IPlatformBridge {
 	public string GetServerAddress() {
 		return DPL.Core.ServerAddress;

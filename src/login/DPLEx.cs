@@ -6,7 +6,6 @@ public static class DPLEx {
 		return status == DPL.Status.Success || status == DPL.Status.InReview;
 	}
 
-	// The provider saved at the last sign-up.
 	public static string GetProvider() {
 		return GamePrefs.GetString(PrefId.PROVIDER, "GUEST");
 	}
@@ -15,7 +14,6 @@ public static class DPLEx {
 		return RuntimePlatformEx.IsIOS(core.ex.Platform.platform) ? "APPSTORE" : "GOOGLE_PLAY";
 	}
 
-	// Social data (user, friends) comes from the signed-in provider.
 	public static string GetSocialType() {
 		return GetProvider();
 	}

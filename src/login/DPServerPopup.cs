@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using com.evlalix.network;
 
-// Lists the DEV server addresses; the picked one becomes the game server address.
+// the picked DEV address becomes the game server address
 public class DPServerPopup : LoginListPopup {
 	private List<DPAddress> addresses;
 

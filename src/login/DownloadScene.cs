@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using com.evlalix.network;
 
-// The game's data tables, built once the game server's setting is in (the message table is compiled in).
+// Tables built once the server's setting is in.
 public static class DownloadScene {
 	public static readonly Dictionary<string, MsgLeague> leagues = new Dictionary<string, MsgLeague>();
 

@@ -1,6 +1,6 @@
 using System;
 
-// Terms and advertising consent; the agree button records the agreement and closes.
+// the agree button records the advertising agreement
 public class LawPopup : PlainPopup {
 	public static void Open(Action<LawPopup> callback) {
 		PopupManager.Open<LawPopup>("Terms of service, privacy policy and advertising: agree to continue.", callback);

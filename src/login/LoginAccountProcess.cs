@@ -1,7 +1,6 @@
 using System;
 using config.ex;
 
-// The platform account part of login: initialisation and sign-up through DPL.
 public class LoginAccountProcess {
 	public void Initialize(Action<DPL.Result> callback) {
 		DPL.Core.Initialize(callback);
@@ -11,7 +10,6 @@ public class LoginAccountProcess {
 		return GamePrefs.GetString(PrefId.PROVIDER, string.Empty).IsNotEmpty() || DPL.Core.IsLoggedIn;
 	}
 
-	// ok gets an answer that can log in, fail any other.
 	public void SignUpDP(string provider, Action<DPL.Result> ok, Action<DPL.Result> fail) {
 		DPL.Core.SignUp(provider, delegate(DPL.Result r) {
 			if (DPLEx.CanLogIn(r.status)) {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// A popup that lists items as buttons PREFIX_0, PREFIX_1 ... (with their text); a tap picks one and closes.
+// items as buttons PREFIX_0, PREFIX_1 ...; a tap picks one and closes
 public abstract class LoginListPopup : PlainPopup {
 	private int made;
 

@@ -2,13 +2,12 @@ using System;
 using config.ex;
 using com.evlalix.network;
 
-// The account menu: lord, planet and provider; opened for notices it shows the setting's notice banners.
+// lord, planet and provider; for notices the setting's notice banners
 public class MenuPopup : PlainPopup {
 	public static void Open() {
 		PopupManager.Open<MenuPopup>(MenuText(), null);
 	}
 
-	// onClosed runs when the popup closes.
 	public static void ShowNotice(bool withMenu, Action onClosed) {
 		string notice = Dump(Net.Instance.GetSetting().Url_setting.Notice_banners);
 		PopupManager.Open<MenuPopup>(withMenu ? MenuText() + "\n" + notice : notice, p => onClosed.Call());

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-// Dialogue navigation: remembers what the game unlocks, so a dialogue can lead the player there.
+// remembers what the game unlocks, for dialogues to lead there
 public class Navigator {
 	public static readonly Navigator Instance = new Navigator();
 	public readonly List<string> unlocked = new List<string>();

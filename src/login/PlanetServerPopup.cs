@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using config.ex;
 
-// Lists the planets; the chosen one is saved as SERVER_NAME and its one-based number as SERVER_NO.
+// the chosen planet is saved as SERVER_NAME and its one-based number as SERVER_NO
 public class PlanetServerPopup : LoginListPopup {
 	public static bool closable = true;
 	private List<MsgPlanet> planets;
@@ -16,7 +16,6 @@ public class PlanetServerPopup : LoginListPopup {
 		return planet;
 	}
 
-	// Escape closes it only when closable.
 	public override void CloseButton() {
 		if (closable) {
 			base.CloseButton();

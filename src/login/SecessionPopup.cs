@@ -1,6 +1,6 @@
 using System;
 
-// Tells that the account was withdrawn (login error EC_0133); its OK button quits the game.
+// login error EC_0133; OK quits
 public class SecessionPopup : PlainPopup {
 	public static void Open(Action<SecessionPopup> callback) {
 		PopupManager.Open<SecessionPopup>("This account has been withdrawn.", callback);

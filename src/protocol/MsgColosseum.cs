@@ -1,57 +1,55 @@
 using System.Collections.Generic;
 
 public class MsgColosseum {
-	// IDLE, SELECT (choosing an option) or BATTLE
-	public string Status { get; set; }
-	public string Battle_id { get; set; }
-	public int Win_count { get; set; }
-	public int Win_count_best { get; set; }
-	public int Need_morale { get; set; }
-	public List<MsgColosseumOption> Options { get; set; }
+	// IDLE, SELECT or BATTLE
+	public string Status;
+	public string Battle_id;
+	public int Win_count;
+	public int Win_count_best;
+	public int Need_morale;
+	public List<MsgColosseumOption> Options;
 }
 
 public class MsgColosseumOption {
-	public string Id { get; set; }
-	public string Name { get; set; }
-	public int Battle_count { get; set; }
-	public MsgReward Reward { get; set; }
+	public string Id;
+	public string Name;
+	public int Battle_count;
+	public MsgReward Reward;
 }
 
 public class MsgSocialFriend {
-	public string Lord_id { get; set; }
-	public string Social_id { get; set; }
-	public int Colosseum_win_count_best { get; set; }
+	public string Lord_id;
+	public string Social_id;
+	public int Colosseum_win_count_best;
 }
 
 public class MsgColosseumIndexResponse {
-	public MsgColosseum Colosseum { get; set; }
-	public List<MsgSocialFriend> Social_friends { get; set; }
+	public MsgColosseum Colosseum;
+	public List<MsgSocialFriend> Social_friends;
 }
 
 public class MsgColosseumEnterResponse {
-	public MsgColosseum Colosseum { get; set; }
-	public MsgLord Lord { get; set; }
+	public MsgColosseum Colosseum;
+	public MsgLord Lord;
 }
 
 public class MsgColosseumChooseResponse {
-	public string Battle_id { get; set; }
-	public MsgLandBattleinfoResponse Battle_info { get; set; }
+	public string Battle_id;
+	public MsgLandBattleinfoResponse Battle_info;
 }
 
 public class MsgLandBattleinfoResponse {
-	public string Battle_id { get; set; }
-	public List<MsgHero> Heroes { get; set; }
-	public int Enemy_power { get; set; }
+	public List<MsgHero> Heroes;
 }
 
 public class MsgColosseumBattledoneResponse {
-	public MsgBattleReport Report { get; set; }
-	public MsgColosseum Colosseum { get; set; }
-	public MsgReward Clear_reward { get; set; }
-	public MsgLord Lord { get; set; }
+	public MsgBattleReport Report;
+	public MsgColosseum Colosseum;
+	public MsgReward Clear_reward;
+	public MsgLord Lord;
 }
 
 public class MsgColosseumRankingResponse {
-	public List<MsgRewardPlan> Reward_plans { get; set; }
-	public int My_rank { get; set; }
+	public List<MsgRewardPlan> Reward_plans;
+	public int My_rank;
 }

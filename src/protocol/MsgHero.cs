@@ -1,17 +1,16 @@
 using System;
 
 public class MsgHero {
-	public string Id { get; set; }
-	public string Name { get; set; }
-	public string Card_id { get; set; }
-	public int Level { get; set; }
-	public int Atk { get; set; }
-	public int Hp { get; set; }
-	public int Hp_max { get; set; }
-	// seconds until the HP is full again; a LocalTime value after ToLocalTime
-	public long Hp_full_in { get; set; }
-	public MsgUnitSimple Unit { get; set; }
-	// LocalTime when Hp was read
+	public string Id;
+	public string Name;
+	public string Card_id;
+	public int Level;
+	public int Atk;
+	public int Hp;
+	public int Hp_max;
+	// HP is full then; hpAt: when Hp was read
+	public long Hp_full_in;
+	public MsgUnitSimple Unit;
 	internal long hpAt;
 
 	public void ToLocalTime() {
@@ -21,17 +20,13 @@ public class MsgHero {
 }
 
 public class MsgUnitSimple {
-	// each unit type beats the next one in the cycle; other types beat none
+	// each unit type beats the next one in the cycle
 	static readonly string[] CYCLE = { "SWORD", "AXE", "SPEAR" };
 
-	public string Type_unit { get; set; }
+	public string Type_unit;
 
 	public bool IsEffective(MsgUnitSimple other) {
-		if (other == null) {
-			return false;
-		}
 		int a = Array.IndexOf(CYCLE, Type_unit);
-		int b = Array.IndexOf(CYCLE, other.Type_unit);
-		return a >= 0 && b >= 0 && (a + 1) % CYCLE.Length == b;
+		return a >= 0 && other != null && Array.IndexOf(CYCLE, other.Type_unit) == (a + 1) % CYCLE.Length;
 	}
 }

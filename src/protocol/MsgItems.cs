@@ -1,28 +1,27 @@
 public class MsgItem {
-	public string Type { get; set; }
-	public string Name { get; set; }
-	public string Desc { get; set; }
+	public string Type;
+	public string Name;
+	public string Desc;
 	// AP, MORALE or TIME_REDUCE
-	public string Type_effect { get; set; }
-	public int Count { get; set; }
+	public string Type_effect;
+	public int Count;
 }
 
 public class MsgTask {
-	public string Id { get; set; }
-	public long Time_left { get; set; }
+	public string Id;
+	public long Time_left;
 
 	public void ToLocalTime() {
 		Time_left = LocalTime.ToLocal(Time_left);
 	}
 }
 
-// Item is a field: LitJson takes a property named Item for an indexer and skips it
 public class MsgItemUseResponse {
 	public MsgItem Item;
-	public MsgLord Lord { get; set; }
+	public MsgLord Lord;
 }
 
 public class MsgItemUsetimereduceticketResponse {
 	public MsgItem Item;
-	public MsgTask Task { get; set; }
+	public MsgTask Task;
 }

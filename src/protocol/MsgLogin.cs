@@ -1,42 +1,42 @@
 using System.Collections.Generic;
 
 public class MsgPlanet {
-	public string Id { get; set; }
-	public string Name { get; set; }
+	public string Id;
+	public string Name;
 }
 
 public class MsgAuthPlanetlistResponse {
-	public List<MsgPlanet> Planet_list { get; set; }
+	public List<MsgPlanet> Planet_list;
 }
 
 public class MsgAuthSignupdpResponse {
-	public string Planet_id { get; set; }
+	public string Planet_id;
 }
 
 public class MsgAuthLogin2Response {
-	public MsgLord Lord { get; set; }
-	public List<MsgHero> Heroes { get; set; }
-	public List<MsgItem> Items { get; set; }
-	public List<MsgTask> Tasks { get; set; }
-	public MsgSetting Setting { get; set; }
-	public List<MsgShopLabel> Shop_labels { get; set; }
-	public List<MsgPackPopup> Packages { get; set; }
-	public MsgTimeBox Time_box { get; set; }
-	public List<string> Unlocks { get; set; }
-	public List<int> Paid_rune_amounts { get; set; }
+	public MsgLord Lord;
+	public List<MsgHero> Heroes;
+	public List<MsgItem> Items;
+	public List<MsgTask> Tasks;
+	public MsgSetting Setting;
+	public List<MsgShopLabel> Shop_labels;
+	public List<MsgPackPopup> Packages;
+	public MsgTimeBox Time_box;
+	public List<string> Unlocks;
+	public List<int> Paid_rune_amounts;
 }
 
 public class MsgAuthGettimeboxResponse {
-	public MsgRewardGain Reward { get; set; }
-	public MsgLord Lord { get; set; }
-	public MsgTimeBox Time_box { get; set; }
+	public MsgRewardGain Reward;
+	public MsgLord Lord;
+	public MsgTimeBox Time_box;
 }
 
-/// One step of the connection reward box: its reward opens at Time_left.
+// a step of the connection reward box: its reward opens at Time_left
 public class MsgTimeBox {
-	public int Step { get; set; }
-	public long Time_left { get; set; }
-	public MsgReward Reward { get; set; }
+	public int Step;
+	public long Time_left;
+	public MsgReward Reward;
 
 	public void ToLocalTime() {
 		Time_left = LocalTime.ToLocal(Time_left);
@@ -44,13 +44,13 @@ public class MsgTimeBox {
 }
 
 public class MsgSetting {
-	public List<MsgLeague> Leagues { get; set; }
-	public MsgUrlSetting Url_setting { get; set; }
+	public List<MsgLeague> Leagues;
+	public MsgUrlSetting Url_setting;
 }
 
 public class MsgUrlSetting {
-	public string Cafe_url { get; set; }
-	public List<string> Notice_banners { get; set; }
+	public string Cafe_url;
+	public List<string> Notice_banners;
 }
 
 public class MsgLeague {
@@ -59,13 +59,13 @@ public class MsgLeague {
 	}
 	public Isset __isset;
 
-	public string Type_league { get; set; }
-	public string Name { get; set; }
-	public int Promote_medal { get; set; }
-	public int Need_rank { get; set; }
-	public int Peace_time { get; set; }
-	public int Pillage_bonus_pct { get; set; }
-	public List<MsgReward> Win_bonus { get; set; }
+	public string Type_league;
+	public string Name;
+	public int Promote_medal;
+	public int Need_rank;
+	public int Peace_time;
+	public int Pillage_bonus_pct;
+	public List<MsgReward> Win_bonus;
 
 	string type_league_rank;
 	public string Type_league_rank {
@@ -78,16 +78,16 @@ public class MsgLeague {
 }
 
 public class MsgShopLabel {
-	public string Label { get; set; }
-	public string Shop_item_id { get; set; }
+	public string Label;
+	public string Shop_item_id;
 }
 
 public class MsgPackPopup {
-	public string Id { get; set; }
-	public string Name { get; set; }
-	public string Hud_package_group { get; set; }
+	public string Id;
+	public string Name;
+	public string Hud_package_group;
 }
 
 public class MsgItemShopResponse {
-	public List<MsgShopLabel> Shop_labels { get; set; }
+	public List<MsgShopLabel> Shop_labels;
 }

@@ -1,23 +1,23 @@
 using System.Collections.Generic;
 
 public class MsgLord {
-	public string Id { get; set; }
-	public string Name { get; set; }
-	public int Level { get; set; }
-	public int Villains_level { get; set; }
-	public int Villains_fame { get; set; }
-	public int Gold { get; set; }
-	public int Food { get; set; }
-	public int Rune { get; set; }
-	public int Morale { get; set; }
-	public int Ap { get; set; }
-	public string Head_hero_id { get; set; }
-	public int Head_hero_changed { get; set; }
-	public string Legion_id { get; set; }
-	public List<string> Boosters { get; set; }
-	public MsgAlert Alert { get; set; }
-	public long Peace_time { get; set; }
-	public long Next_ranking_starts_in { get; set; }
+	public string Id;
+	public string Name;
+	public int Level;
+	public int Villains_level;
+	public int Villains_fame;
+	public int Gold;
+	public int Food;
+	public int Rune;
+	public int Morale;
+	public int Ap;
+	public string Head_hero_id;
+	public int Head_hero_changed;
+	public string Legion_id;
+	public List<string> Boosters;
+	public MsgAlert Alert;
+	public long Peace_time;
+	public long Next_ranking_starts_in;
 
 	public void ToLocalTime() {
 		Peace_time = LocalTime.ToLocal(Peace_time);
@@ -26,14 +26,13 @@ public class MsgLord {
 }
 
 public class MsgAlert {
-	public List<string> Fevers { get; set; }
-	public List<string> Broken_buildings { get; set; }
+	public List<string> Fevers;
+	public List<string> Broken_buildings;
 }
 
 public class MsgLordSimple {
-	public string Id { get; set; }
-	public int Ap { get; set; }
-	public long Peace_time { get; set; }
+	public int Ap;
+	public long Peace_time;
 
 	public void ToLocalTime() {
 		Peace_time = LocalTime.ToLocal(Peace_time);
@@ -41,11 +40,11 @@ public class MsgLordSimple {
 }
 
 public class MsgLegionMember {
-	public string Lord_id { get; set; }
-	public string Name { get; set; }
-	public int Villains_level { get; set; }
+	public string Lord_id;
+	public string Name;
+	public int Villains_level;
 }
 
 public class MsgBuilding {
-	public string Type_building { get; set; }
+	public string Type_building;
 }

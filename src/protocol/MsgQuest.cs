@@ -1,26 +1,26 @@
 using System.Collections.Generic;
 
 public class MsgQuest {
-	public string Quest_id { get; set; }
+	public string Quest_id;
 	// GENERAL or DAILY
-	public string Type_quest { get; set; }
-	public string Quest_detail { get; set; }
-	public bool Is_completed { get; set; }
-	public MsgReward Reward { get; set; }
+	public string Type_quest;
+	public string Quest_detail;
+	public bool Is_completed;
+	public MsgReward Reward;
 
-	// answers are fresh objects: the same quest is the same id
+	// the same quest is the same id
 	public override bool Equals(object o) {
 		MsgQuest q = o as MsgQuest;
 		return q != null && q.Quest_id == Quest_id;
 	}
 
 	public override int GetHashCode() {
-		return Quest_id == null ? 0 : Quest_id.GetHashCode();
+		return (Quest_id ?? "").GetHashCode();
 	}
 }
 
 public class MsgQuestListResponse {
-	public List<MsgQuest> Quests { get; set; }
+	public List<MsgQuest> Quests;
 
 	public List<MsgQuest> GetQuests(QuestType type) {
 		string name = type.ToString().ToUpperInvariant();
@@ -29,5 +29,5 @@ public class MsgQuestListResponse {
 }
 
 public class MsgQuestCompleteResponse {
-	public MsgLord Lord { get; set; }
+	public MsgLord Lord;
 }

@@ -1,17 +1,14 @@
 using System.Collections.Generic;
 
 public class MsgReward {
-	public string Type_reward { get; set; }
-	public int Value { get; set; }
-	public string Desc { get; set; }
+	public string Type_reward;
+	public int Value;
+	public string Desc;
 }
 
-public class MsgRewardGain {
-	public string Type_reward { get; set; }
-	public int Value { get; set; }
-	public string Desc { get; set; }
-	// a timed reward (BOOSTER) runs until then; a LocalTime value after ToLocalTime
-	public long Ends_in { get; set; }
+public class MsgRewardGain : MsgReward {
+	// a timed reward (BOOSTER) runs until then
+	public long Ends_in;
 
 	public void ToLocalTime() {
 		Ends_in = LocalTime.ToLocal(Ends_in);
@@ -19,27 +16,21 @@ public class MsgRewardGain {
 }
 
 public class MsgRewardPlan {
-	public int Rank_min { get; set; }
-	public int Rank_max { get; set; }
-	public int Rank_top { get; set; }
-	public List<MsgReward> Rewards { get; set; }
+	public int Rank_min;
+	public int Rank_max;
+	public int Rank_top;
+	public List<MsgReward> Rewards;
 }
 
 public class MsgBattleReport {
-	public string Id { get; set; }
-	public string Attacker_id { get; set; }
-	public string Defender_id { get; set; }
-	public string Winner_id { get; set; }
-	public List<string> Logs { get; set; }
-	public List<MsgRewardGain> Rewards { get; set; }
-	public long Created_at { get; set; }
+	public string Id;
+	public string Winner_id;
+	public List<MsgRewardGain> Rewards;
+	public long Created_at;
 
 	public void ReplaceMissing() {
-		Id = Id ?? string.Empty;
-		Attacker_id = Attacker_id ?? string.Empty;
-		Defender_id = Defender_id ?? string.Empty;
-		Winner_id = Winner_id ?? string.Empty;
-		Logs = Logs ?? new List<string>();
+		Id = Id ?? "";
+		Winner_id = Winner_id ?? "";
 		Rewards = Rewards ?? new List<MsgRewardGain>();
 	}
 

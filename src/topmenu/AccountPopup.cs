@@ -5,7 +5,6 @@ public enum AccountPopupTab {
 	morale_tab,
 }
 
-// The lord's account on a tab: resources or morale.
 public class AccountPopup : PlainPopup {
 	public static void Open(AccountPopupTab tab) {
 		PopupManager.Open<AccountPopup>(tab);

@@ -3,10 +3,6 @@ public class AttendancePopup : PlainPopup {
 		PopupManager.Open<AttendancePopup>();
 	}
 
-	public override TopMenu.UI_MODE GetUiMode() {
-		return TopMenu.UI_MODE.BACK_BUTTON;
-	}
-
 	protected override TopMenuInfo Info() {
 		return new TopMenuInfo(Message.Get("Attendance"), null, null, null);
 	}

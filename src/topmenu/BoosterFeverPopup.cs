@@ -1,6 +1,5 @@
 using com.evlalix.network;
 
-// The lord's running boosters and fevers.
 public class BoosterFeverPopup : PlainPopup {
 	public static void Open() {
 		PopupManager.Open<BoosterFeverPopup>();

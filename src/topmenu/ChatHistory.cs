@@ -1,4 +1,4 @@
-// What "chat_refresh" carries: the daily time box's end (a LocalTime value, -1 when there is none).
+// "chat_refresh" payload: the time box's end (LocalTime), -1 when none
 public class ChatHistory {
 	public int timeBoxLeft;
 

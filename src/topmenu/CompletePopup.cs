@@ -3,7 +3,6 @@ public enum CompleteType {
 	RewardGain,
 }
 
-// Shows a claimed reward under its subtitle (the type's name when none is given).
 public class CompletePopup : PlainPopup {
 	public static void OpenComplete(CompleteType type, object reward, string subTitle = null) {
 		PopupManager.Open<CompletePopup>(new object[] { subTitle ?? Message.Get(type.ToString()), reward });

@@ -1,6 +1,5 @@
 using com.evlalix.network;
 
-// The daily time box: seconds left (or ready) and the current step.
 public class ConnectedRewardPopup : PlainPopup {
 	public static void Open(ChatHistory hist) {
 		PopupManager.Open<ConnectedRewardPopup>(hist);

@@ -1,6 +1,5 @@
 using com.evlalix.network;
 
-// A building and the lord's broken buildings that the elixir mends.
 public class DevWallPopup : PlainPopup {
 	public static void Open(string buildingId) {
 		PopupManager.Open<DevWallPopup>(buildingId);

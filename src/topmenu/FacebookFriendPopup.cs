@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using com.evlalix.network;
 
-// The platform friends, one id a line.
 public class FacebookFriendPopup : PlainPopup {
 	public static void Open() {
 		PopupManager.Open<FacebookFriendPopup>();
-	}
-
-	public override TopMenu.UI_MODE GetUiMode() {
-		return TopMenu.UI_MODE.BACK_BUTTON;
 	}
 
 	protected override TopMenuInfo Info() {

@@ -1,7 +1,6 @@
 using com.evlalix.info;
 using mulova.ngui;
 
-// Cell of TopMenu.left_grid: shows the icon's kind (and a package's name); a tap opens its popup.
 public class LeftIconGridCell : UIGridCell {
 	public UILabel label;
 	public UIButton button;
@@ -23,9 +22,6 @@ public class LeftIconGridCell : UIGridCell {
 			break;
 		case LeftIconGridCellData.ELIXIR:
 			DevWallPopup.Open(BuildingId.WALL);
-			break;
-		case LeftIconGridCellData.PACKAGE:
-			PackagePopup.Open(data.package);
 			break;
 		}
 	}

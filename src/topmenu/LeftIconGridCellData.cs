@@ -1,9 +1,8 @@
-// One icon of the top menu's left grid: a booster, peace, elixir or package icon.
+// kind: 0 booster, 1 peace, 2 elixir, 4 package
 public class LeftIconGridCellData {
 	public const int BOOSTER = 0;
 	public const int PEACE = 1;
 	public const int ELIXIR = 2;
-	public const int PACKAGE = 4;
 
 	public readonly int kind;
 	public readonly MsgPackPopup package;
@@ -14,12 +13,6 @@ public class LeftIconGridCellData {
 	}
 
 	public string GetKindName() {
-		switch (kind) {
-		case BOOSTER: return "booster";
-		case PEACE: return "peace";
-		case ELIXIR: return "elixir";
-		case PACKAGE: return "package";
-		default: return "kind " + kind;
-		}
+		return new[] { "booster", "peace", "elixir", "", "package" }[kind];
 	}
 }

@@ -16,7 +16,7 @@ public abstract class PlainPopup : PopupBase {
 		return Dump(seed);
 	}
 
-	// Plain text of any data: strings as they are, lists one item a line, other objects as JSON.
+	// strings as they are, lists one item a line, other objects as JSON
 	public static string Dump(object o) {
 		if (o == null) {
 			return string.Empty;
@@ -43,12 +43,4 @@ public abstract class PlainPopup : PopupBase {
 	protected override void SetContents() {
 		text.text = Show(seed);
 	}
-
-	protected override void Init(UIWindow window) {}
-	protected override void PreOpen() {}
-	protected override void PostOpen() {}
-	protected override void PreClose() {}
-	protected override void PostClose() {}
-	protected override void SetContentsLazy() {}
-	protected override void OnFocusImpl(bool focus, object triggerObj) {}
 }

@@ -28,7 +28,6 @@ public class QuestPopup : PlainPopup {
 		});
 	}
 
-	// One general quest a line, completed ones marked.
 	protected override string Show(object seed) {
 		string str = string.Empty;
 		foreach (MsgQuest q in res.GetQuests(QuestType.General)) {

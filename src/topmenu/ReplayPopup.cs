@@ -3,10 +3,6 @@ public class ReplayPopup : PlainPopup {
 		PopupManager.Open<ReplayPopup>();
 	}
 
-	public override TopMenu.UI_MODE GetUiMode() {
-		return TopMenu.UI_MODE.BACK_BUTTON;
-	}
-
 	protected override TopMenuInfo Info() {
 		return new TopMenuInfo(Message.Get("Replay"), null, null, null);
 	}

@@ -1,6 +1,5 @@
 using mulova.ngui;
 
-// Cell of TopMenu.grid_label: one shop event label.
 public class ShopLabelCell : UIGridCell {
 	public UILabel label;
 

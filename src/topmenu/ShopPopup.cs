@@ -18,7 +18,6 @@ public class ShopPopup : PlainPopup {
 		return new TopMenuInfo(Message.Get("Shop"), Message.Get(seed.ToString()), null, "shop");
 	}
 
-	// The tab, then the shop's event labels.
 	protected override string Show(object seed) {
 		string str = seed.ToString();
 		Net.Instance.GetShopLabels().ForEachEx(l => str += "\n" + l.Label);

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-// The slide-out menu of the top menu: `open` says whether it is out; `content` shows while it is.
 public class SlideMenu : MonoBehaviour {
 	public GameObject content;
 	public bool open;

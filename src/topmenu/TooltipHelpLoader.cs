@@ -1,6 +1,5 @@
 using UnityEngine;
 
-// The top menu's tooltip: a named tooltip text in its own panel, layered above another panel.
 public class TooltipHelpLoader : MonoBehaviour {
 	public UIPanel panel;
 	public UILabel label;

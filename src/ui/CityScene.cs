@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using input.ex;
 
-// The city: its way to the colosseum, the back key's quit prompt, and the in-app-message checks.
 public class CityScene : SceneBase {
 	const string COLOSSEUM_BUTTON = "colosseum_btn";
-	// place -> game time of its last in-app-message check
 	static readonly Dictionary<string, float> iamChecks = new Dictionary<string, float>();
 
 	protected override void Init(ButtonHandler buttonHandler) {
@@ -20,7 +18,7 @@ public class CityScene : SceneBase {
 		}
 	}
 
-	// After delay seconds, checks the in-app messages of place, at most once every interval seconds.
+	// at most once every interval seconds per place
 	public static IEnumerator CheckIAM(float delay, int interval, string place, object owner = null) {
 		if (delay > 0) {
 			yield return new WaitForSeconds(delay);

@@ -1,10 +1,9 @@
 using System;
 
-// OK or cancel; the callback reads IsOk() / GetClickedButton().
 public class ConfirmPopup : TextPopup {
 	public const string CANCEL_BUTTON = "cancel_button";
 
-	// msg is a message key or, when the table lacks it, the text itself.
+	// msg: a message key or the text itself
 	public static void OpenMessage(string title, string msg, string ok, Action<ConfirmPopup> callback) {
 		Show(title, Message.Get(msg), ok, callback);
 	}

@@ -1,4 +1,3 @@
-// The game's input root.
 public static class Engine {
 	public static readonly InputListenerStack InputListenerStack = new InputListenerStack();
 }

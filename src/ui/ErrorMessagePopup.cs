@@ -1,6 +1,6 @@
 using System;
 
-// A failed request: shows its code and message; OK runs the retry.
+// OK runs the retry
 public class ErrorMessagePopup : TextPopup {
 	public static void OpenNetErrorPopup(int code, string msg, string msgCode, Action retry) {
 		NetSyncBlocker.Clear();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-// Named events: a listener takes no argument (Action) or the payload (Action<object>).
 public static class EventComponent {
 	static readonly Dictionary<string, List<Delegate>> listeners = new Dictionary<string, List<Delegate>>();
 
@@ -21,11 +20,7 @@ public static class EventComponent {
 		Remove(name, listener);
 	}
 
-	public static void SendEvent(string name) {
-		SendEvent(name, null);
-	}
-
-	public static void SendEvent(string name, object data) {
+	public static void SendEvent(string name, object data = null) {
 		List<Delegate> list;
 		if (!listeners.TryGetValue(name, out list)) {
 			return;

@@ -1,7 +1,6 @@
 using System.Globalization;
 using mulova.ngui;
 
-// The game's helpers on labels and texture loaders.
 public static class GameEx {
 	public static void SetMessage(this UILabel label, string key, params object[] args) {
 		if (label != null) {

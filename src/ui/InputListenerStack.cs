@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-// Open popups above the scene; the top one takes the keys.
 public class InputListenerStack {
 	readonly List<IInputListener> list = new List<IInputListener>();
 
@@ -9,7 +8,6 @@ public class InputListenerStack {
 		list.Add(l);
 	}
 
-	// The scene sits under every popup.
 	public void PushBottom(IInputListener l) {
 		Remove(l);
 		list.Insert(0, l);

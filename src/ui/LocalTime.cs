@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Local times are whole seconds on the game clock; the server's "seconds from now" become Now + seconds.
+// whole seconds on the game clock
 public static class LocalTime {
 	public static long Now {
 		get { return (long)Time.realtimeSinceStartup; }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-// The message table: key -> text, with {0}.. for the arguments. An unknown key is shown as it is.
+// An unknown key is shown as it is.
 public static class Message {
 	static readonly Dictionary<string, string> table = new Dictionary<string, string> {
 		{ "1164", "th" },

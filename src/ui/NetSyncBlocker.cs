@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-// Owners waiting for the server or the platform; while any waits, the back key is ignored.
+// while any owner waits, the back key is ignored
 public static class NetSyncBlocker {
 	static readonly Dictionary<object, int> owners = new Dictionary<object, int>();
 
@@ -31,7 +31,6 @@ public static class NetSyncBlocker {
 		return owners.Count > 0;
 	}
 
-	// A failed request or a scene change ends every wait.
 	public static void Clear() {
 		owners.Clear();
 	}

@@ -1,10 +1,8 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using input.ex;
 using mulova.log;
 
-// A popup: made once per type by PopupManager and reused; active and on the input stack while open.
 [RequireComponent(typeof(UIWindow))]
 public abstract class PopupBase : MonoBehaviour, IInputListener {
 	public static readonly Loggerx log = LogManager.GetLogger(typeof(PopupBase));
@@ -13,15 +11,9 @@ public abstract class PopupBase : MonoBehaviour, IInputListener {
 	bool initialized;
 	bool open;
 	Action<PopupBase> closeCallback;
-	readonly List<KeyValuePair<string, Delegate>> events = new List<KeyValuePair<string, Delegate>>();
 
 	public UIWindow Window {
-		get {
-			if (window == null) {
-				window = GetComponent<UIWindow>();
-			}
-			return window;
-		}
+		get { return window ?? (window = GetComponent<UIWindow>()); }
 	}
 
 	protected virtual void Init(UIWindow window) {
@@ -101,7 +93,7 @@ public abstract class PopupBase : MonoBehaviour, IInputListener {
 		}
 	}
 
-	// What the back button and the back key do.
+	// the back button and the back key
 	public virtual void CloseButton() {
 		Close();
 	}
@@ -115,19 +107,12 @@ public abstract class PopupBase : MonoBehaviour, IInputListener {
 	}
 
 	public void SetPanelBase(UIPanel panel) {
-		if (panel != null) {
-			Window.Panel.depth = panel.depth + 1;
-		}
+		Window.Panel.SetLayerOver(panel);
 	}
 
+	// dropped by EventComponent once this popup is destroyed
 	protected void RegisterEvent(string name, Action listener) {
 		EventComponent.RegisterListener(name, listener);
-		events.Add(new KeyValuePair<string, Delegate>(name, listener));
-	}
-
-	protected void RegisterEvent(string name, Action<object> listener) {
-		EventComponent.RegisterListener(name, listener);
-		events.Add(new KeyValuePair<string, Delegate>(name, listener));
 	}
 
 	public void OnButton(KeyCode button, ButtonState state) {
@@ -138,18 +123,5 @@ public abstract class PopupBase : MonoBehaviour, IInputListener {
 
 	public void OnFocus(bool focus, object triggerObj) {
 		OnFocusImpl(focus, triggerObj);
-	}
-
-	void OnDestroy() {
-		foreach (var e in events) {
-			if (e.Value is Action a) {
-				EventComponent.DeregisterListener(e.Key, a);
-			} else {
-				EventComponent.DeregisterListener(e.Key, (Action<object>)e.Value);
-			}
-		}
-		events.Clear();
-		open = false;
-		Engine.InputListenerStack.Remove(this);
 	}
 }

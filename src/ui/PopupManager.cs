@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// Opens popups: one blank popup per type, made on first use (again after a scene change destroyed it).
+// one blank popup per type, made again after a scene change destroyed it
 public static class PopupManager {
 	static readonly Dictionary<Type, PopupBase> popups = new Dictionary<Type, PopupBase>();
 

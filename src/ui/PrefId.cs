@@ -1,4 +1,3 @@
-// Keys of the saved preferences.
 public static class PrefId {
 	public const string AUTO_LOGIN = "auto_login";
 	public const string PROVIDER = "provider";

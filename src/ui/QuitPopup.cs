@@ -1,4 +1,3 @@
-// Asks before quitting.
 public static class QuitPopup {
 	public static void Open() {
 		ConfirmPopup.OpenRaw("QUIT", "Quit the game?", "OK", p => {

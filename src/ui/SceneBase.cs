@@ -2,11 +2,11 @@ using UnityEngine;
 using input.ex;
 using mulova.log;
 
-// A scene's root: the bottom input listener; hands the back key to the top listener.
+// The bottom input listener; hands the back key to the top one.
 [RequireComponent(typeof(ButtonHandler))]
 public abstract class SceneBase : MonoBehaviour, IInputListener {
 	public static readonly Loggerx log = LogManager.GetLogger(typeof(SceneBase));
-	static int escapeFrame = -1;
+	int escapeFrame = -1;
 	bool initialized;
 
 	public ButtonHandler buttonHandler { get; private set; }
@@ -26,7 +26,7 @@ public abstract class SceneBase : MonoBehaviour, IInputListener {
 	}
 
 	void Awake() {
-		buttonHandler = GetComponent<ButtonHandler>() ?? gameObject.AddComponent<ButtonHandler>();
+		buttonHandler = GetComponent<ButtonHandler>();
 	}
 
 	void Start() {

@@ -1,12 +1,10 @@
 using System;
 
-// A popup that shows a title and a text with an OK button; the seed is { title, text, ok label }.
-public abstract class TextPopup : PopupBase {
+// A title, a text and an OK button; the seed is { title, text, ok label }.
+public abstract class TextPopup : PlainPopup {
 	public const string OK_BUTTON = "ok_button";
 	public UILabel title;
-	public UILabel text;
 	public UILabel okLabel;
-	string[] shown;
 
 	protected static void Show<T>(string title, string text, string ok, Action<T> callback) where T : TextPopup {
 		PopupManager.Open<T>(new[] { title, text, ok }, callback);
@@ -16,15 +14,11 @@ public abstract class TextPopup : PopupBase {
 		window.SetCallback(OK_BUTTON, Close);
 	}
 
-	protected override void GetContents(object seed, Action callback) {
-		shown = (string[])seed;
-		callback();
-	}
-
-	protected override void SetContents() {
+	protected override string Show(object seed) {
+		string[] shown = (string[])seed;
 		title.text = shown[0] ?? string.Empty;
-		text.text = shown[1] ?? string.Empty;
 		okLabel.text = shown[2] ?? "OK";
+		return shown[1] ?? string.Empty;
 	}
 
 	public bool IsOk() {

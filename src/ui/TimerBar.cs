@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-// Shows the time left of a TimerData, after an optional text, and calls back once when it is over.
+// calls back once when over
 [RequireComponent(typeof(Animation))]
 public class TimerBar : MonoBehaviour {
 	public bool background = true;

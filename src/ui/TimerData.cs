@@ -1,6 +1,5 @@
 using System;
 
-// A countdown to a local time.
 public class TimerData {
 	public readonly long endTime;
 
@@ -12,7 +11,6 @@ public class TimerData {
 		return GetTimeLeftTick() <= 0;
 	}
 
-	// Seconds left, never below 0.
 	public long GetTimeLeftTick() {
 		return Math.Max(0, endTime - LocalTime.Now);
 	}

@@ -1,4 +1,4 @@
-// What the top bar shows for a popup: title, subtitle, tooltip file and help data (a MsgBuilding or a message key).
+// help_data: a MsgBuilding or a message key
 public class TopMenuInfo {
 	public string title;
 	public string sub;

@@ -1,4 +1,4 @@
-// The scene change (the fade is art only).
+// the fade is art only
 public static class TransitionPopup {
 	public static void ChangeScene(string name) {
 		SceneLoader.Load(name);

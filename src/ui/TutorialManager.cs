@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using com.evlalix.network;
 using config.ex;
 
-// What the tutorial has unlocked; the slice starts no tutorial.
+// the slice starts no tutorial
 public class TutorialManager {
 	public static TutorialManager Inst {
 		get { return Singleton<TutorialManager>.Instance; }
@@ -10,7 +10,7 @@ public class TutorialManager {
 
 	readonly HashSet<string> unlocked = new HashSet<string>();
 
-	// True while the first tutorial is running (saved when it starts, cleared when its first step is done).
+	// saved when it starts, cleared after its first step
 	public bool IsInitialTutorial() {
 		return TestConf.TUTORIAL && GamePrefs.GetBool(PrefId.INITIAL_TUTORIAL, false);
 	}

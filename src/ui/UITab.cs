@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-// A tab inside a popup; the popup opens it with its own data.
 public abstract class UITab : MonoBehaviour {
 	object container;
 	bool initialized;

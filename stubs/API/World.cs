@@ -4,7 +4,7 @@ using System.IO;
 using LitJson;
 
 namespace API {
-	/// Times in the world are seconds on the host clock (so the sample's values read as seconds from the start).
+	// times in the world are seconds on the host clock
 	public static class World {
 		static JsonData data;
 
@@ -23,14 +23,7 @@ namespace API {
 
 		public static void Reset() {
 			string path = Environment.GetEnvironmentVariable("GAME_WORLD");
-			if (!string.IsNullOrEmpty(path)) {
-				Load(File.ReadAllText(path));
-				return;
-			}
-			using (Stream s = typeof(World).Assembly.GetManifestResourceStream("world.json"))
-			using (StreamReader r = new StreamReader(s)) {
-				Load(r.ReadToEnd());
-			}
+			Load(string.IsNullOrEmpty(path) ? new StreamReader(typeof(World).Assembly.GetManifestResourceStream("world.json")).ReadToEnd() : File.ReadAllText(path));
 		}
 
 		internal static long Now {

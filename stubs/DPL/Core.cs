@@ -12,7 +12,6 @@ namespace DPL {
 		private static int initCount;
 
 		public static bool IsLoggedIn { get { return provider != null; } }
-		public static string Provider { get { return provider; } }
 		public static string ServerAddress { get { return Text(Get("server")); } }
 		public static string CdnAddress { get { return Text(Get("cdn")); } }
 

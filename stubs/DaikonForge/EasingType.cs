@@ -1,5 +1,5 @@
 // Stand-in for DaikonForge Tween: the easing curves a tween can use.
 namespace DaikonForge.Tween
 {
-	public enum EasingType { Linear, QuadEaseIn, QuadEaseOut, QuadEaseInOut, BackEaseIn, BackEaseOut, Bounce, Spring }
+	public enum EasingType { Linear }
 }

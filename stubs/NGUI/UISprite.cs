@@ -1,5 +1,4 @@
-// Stand-in for NGUI: a sprite from an atlas, named only.
+// Stand-in for NGUI: a sprite from an atlas (no art).
 public class UISprite : UIWidget
 {
-	public string spriteName = "";
 }

@@ -3,7 +3,5 @@ namespace Spine
 {
 	public class AtlasPage
 	{
-		public string name;
-		public object rendererObject;
 	}
 }

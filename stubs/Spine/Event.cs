@@ -3,9 +3,5 @@ namespace Spine
 {
 	public class Event
 	{
-		public string Name;
-		public int Int;
-		public float Float;
-		public string String;
 	}
 }

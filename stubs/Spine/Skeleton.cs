@@ -3,6 +3,5 @@ namespace Spine
 {
 	public class Skeleton
 	{
-		public float x, y;
 	}
 }

@@ -5,45 +5,29 @@ namespace UnityEngine
 {
 	public class Animation : Behaviour
 	{
-		readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		AnimationClip playing;
-		float playStart;
-		public AnimationClip clip;
-
-		public Animation() {
-			AddClip(new AnimationClip(), "");
-		}
+		public AnimationClip clip = new AnimationClip();
+		internal AnimationClip playing;
 
 		public AnimationState this[string name] {
 			get {
 				if (!states.TryGetValue(name, out AnimationState s)) {
-					states[name] = s = new AnimationState { name = name };
+					states[name] = s = new AnimationState();
 				}
 				return s;
 			}
 		}
 
-		public bool isPlaying { get { return playing != null && Time.time - playStart < playing.length; } }
-
-		public void AddClip(AnimationClip c, string name) {
-			c.name = name;
-			clips[name] = c;
-			clip = clip ?? c;
-		}
-
 		public void Play() {
-			if (clip != null) {
-				Play(clip.name);
-			}
+			Play(clip.name);
 		}
 
+		// only its own clip
 		public bool Play(string name) {
-			if (!clips.TryGetValue(name, out AnimationClip c)) {
+			if (clip == null || clip.name != name) {
 				return false;
 			}
-			playing = c;
-			playStart = Time.time - this[name].time;
+			playing = clip;
 			return true;
 		}
 

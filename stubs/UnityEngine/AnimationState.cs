@@ -3,8 +3,6 @@ namespace UnityEngine
 {
 	public class AnimationState
 	{
-		public string name;
 		public float time;
-		public float speed = 1;
 	}
 }

@@ -33,7 +33,7 @@ namespace UnityEngine
 				Player.Create(t);
 			}
 			foreach (Behaviour b in Player.Behaviours()) {
-				Player.Call(b, "OnLevelWasLoaded", level);
+				Player.Call(b, "OnLevelWasLoaded");
 			}
 		}
 

@@ -3,17 +3,15 @@ using System;
 
 namespace UnityEngine
 {
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public readonly Type[] types;
+		public readonly Type type;
 
-		public RequireComponent(Type type, Type type2 = null, Type type3 = null) {
-			types = new[] { type, type2, type3 };
+		public RequireComponent(Type type) {
+			this.type = type;
 		}
 	}
 
-	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
 	public sealed class ContextMenu : Attribute
 	{
 		public readonly string menuItem;
@@ -23,12 +21,10 @@ namespace UnityEngine
 		}
 	}
 
-	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class HideInInspector : Attribute
 	{
 	}
 
-	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class SerializeField : Attribute
 	{
 	}
@@ -36,7 +32,6 @@ namespace UnityEngine
 
 namespace UnityEngine.Serialization
 {
-	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
 	public sealed class FormerlySerializedAs : Attribute
 	{
 		public readonly string oldName;

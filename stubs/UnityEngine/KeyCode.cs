@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): key codes (Unity's values).
 namespace UnityEngine
 {
-	public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Menu = 319 }
+	public enum KeyCode { Escape = 27 }
 }

@@ -8,15 +8,5 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine) {
 			return Player.StartRoutine(this, routine);
 		}
-
-		public void StopCoroutine(Coroutine routine) {
-			if (routine != null) {
-				routine.done = true;
-			}
-		}
-
-		public void StopAllCoroutines() {
-			Player.StopRoutines(this);
-		}
 	}
 }

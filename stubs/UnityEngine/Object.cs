@@ -39,12 +39,8 @@ namespace UnityEngine
 			}
 			if (o is GameObject go) {
 				Player.DestroyObject(go);
-			} else if (o is Transform) {
-				Debug.LogError("Destroying the transform component is not allowed: " + o.name);
-			} else if (o is Component c) {
-				Player.DestroyComponent(c);
 			} else {
-				o.destroyed = true;
+				Player.DestroyComponent((Component)o);
 			}
 		}
 

@@ -22,7 +22,7 @@ namespace UnityEngine
 			return (object)t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
 		}
 
-		// The components of type T whose object has the full path or a unique end of it; among several, the active ones.
+		// by full path or a unique end of it; among several, the active ones
 		public static List<T> Find<T>(string path) where T : Component {
 			List<T> found = new List<T>();
 			foreach (GameObject go in roots.ToArray()) {
@@ -50,13 +50,10 @@ namespace UnityEngine
 			return c;
 		}
 
-		// Adds type (after its required types) and fills its empty fields with blank children.
 		static Component Build(GameObject go, Type type, List<Type> filling) {
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true)) {
-				foreach (Type t in r.types) {
-					if (t != null && go.GetComponent(t) == null) {
-						Build(go, t, filling);
-					}
+				if (go.GetComponent(r.type) == null) {
+					Build(go, r.type, filling);
 				}
 			}
 			Component c = go.AddComponent(type);
@@ -155,7 +152,6 @@ namespace UnityEngine
 			return list;
 		}
 
-		// Awake once when first active, then OnEnable/OnDisable when its enabled-and-active state changes.
 		internal static void Sync(Behaviour b) {
 			if (building > 0 || b.destroyed) {
 				return;
@@ -228,15 +224,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		internal static void StopRoutines(MonoBehaviour owner) {
-			foreach (Coroutine c in routines) {
-				if (c.owner == owner) {
-					c.done = true;
-				}
-			}
-		}
-
-		// Runs the coroutine up to its next yield; a yielded IEnumerator runs nested.
 		static void Advance(Coroutine c) {
 			c.frame = Time.frames;
 			try {
@@ -264,13 +251,13 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Call(Behaviour b, string name, params object[] args) {
+		internal static void Call(Behaviour b, string name) {
 			MethodInfo m = Find(b.GetType(), name);
 			if (m == null) {
 				return;
 			}
 			try {
-				object r = m.Invoke(b, m.GetParameters().Length == 0 ? null : args);
+				object r = m.Invoke(b, null);
 				if (r is IEnumerator e && b is MonoBehaviour mb) {
 					mb.StartCoroutine(e);
 				}
@@ -281,12 +268,8 @@ namespace UnityEngine
 
 		static MethodInfo Find(Type type, string name) {
 			if (!methods.TryGetValue((type, name), out MethodInfo m)) {
-				for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType) {
-					m = Array.Find(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly), x => {
-						ParameterInfo[] p = x.GetParameters();
-						return x.Name == name && !x.IsAbstract && !x.ContainsGenericParameters
-							&& (p.Length == 0 || p.Length == 1 && name == "OnLevelWasLoaded" && p[0].ParameterType == typeof(int));
-					});
+				for (Type t = type; m == null && t != null; t = t.BaseType) {
+					m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
 				}
 				methods[(type, name)] = m;
 			}

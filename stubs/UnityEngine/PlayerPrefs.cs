@@ -18,9 +18,7 @@ namespace UnityEngine
 					data = new Dictionary<string, object>();
 					if (File.Exists(Path)) {
 						foreach (JsonProperty p in JsonDocument.Parse(File.ReadAllText(Path)).RootElement.EnumerateObject()) {
-							JsonElement v = p.Value;
-							data[p.Name] = v.ValueKind == JsonValueKind.String ? v.GetString()
-								: v.TryGetInt32(out int i) ? i : (object)v.GetSingle();
+							data[p.Name] = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString() : p.Value.GetInt32();
 						}
 					}
 				}
@@ -32,11 +30,6 @@ namespace UnityEngine
 			return Data.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
 		}
 
-		public static float GetFloat(string key, float defaultValue = 0) {
-			Data.TryGetValue(key, out object v);
-			return v is float f ? f : v is int i ? i : defaultValue;
-		}
-
 		public static string GetString(string key, string defaultValue = "") {
 			return Data.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
 		}
@@ -45,22 +38,8 @@ namespace UnityEngine
 			Set(key, value);
 		}
 
-		public static void SetFloat(string key, float value) {
-			Set(key, value);
-		}
-
 		public static void SetString(string key, string value) {
 			Set(key, value ?? "");
-		}
-
-		public static bool HasKey(string key) {
-			return Data.ContainsKey(key);
-		}
-
-		public static void DeleteKey(string key) {
-			if (Data.Remove(key)) {
-				Save();
-			}
 		}
 
 		public static void DeleteAll() {

@@ -4,8 +4,7 @@ namespace UnityEngine
 	public class Texture : Object
 	{
 		public FilterMode filterMode = FilterMode.Bilinear;
-		public int width, height;
 	}
 
-	public enum FilterMode { Point, Bilinear, Trilinear }
+	public enum FilterMode { Point, Bilinear }
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
 		public static float deltaTime { get { return Step; } }
 		public static float unscaledDeltaTime { get { return Step; } }
 		public static float time { get { return frames / 30f; } }
-		public static float unscaledTime { get { return time; } }
 		public static float realtimeSinceStartup { get { return time; } }
 		public static int frameCount { get { return frames; } }
 	}

@@ -38,10 +38,6 @@ namespace UnityEngine
 			Player.SyncTree(gameObject);
 		}
 
-		public Transform GetChild(int index) {
-			return children[index];
-		}
-
 		public Transform Find(string path) {
 			Transform t = this;
 			foreach (string part in path.Split('/')) {

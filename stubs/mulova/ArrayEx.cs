@@ -1,7 +1,6 @@
 // Stand-in for the in-house helpers (mulova): array helpers.
 public static class ArrayEx
 {
-	// -1 when the item is not in the array
 	public static int FindIndex<T>(T[] array, T item) {
 		return array == null ? -1 : System.Array.IndexOf(array, item);
 	}

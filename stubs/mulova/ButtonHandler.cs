@@ -9,7 +9,6 @@ public class ButtonHandler : MonoBehaviour
 	readonly Dictionary<string, UIButton> buttons = new Dictionary<string, UIButton>();
 	readonly HashSet<UIButton> hooked = new HashSet<UIButton>();
 
-	// Collects the buttons under this object again.
 	public void InitButtons() {
 		buttons.Clear();
 		foreach (UIButton b in GetComponentsInChildren<UIButton>(true)) {
@@ -20,7 +19,7 @@ public class ButtonHandler : MonoBehaviour
 		}
 	}
 
-	// The named button among the children; a blank child button is made on first use when none has the name.
+	// a blank child button is made when none has the name
 	public UIButton GetButton(string name) {
 		UIButton b;
 		if (buttons.TryGetValue(name, out b) && b) {

@@ -6,16 +6,11 @@ using System.Collections.Generic;
 public static class CollectionEx
 {
 	public static int GetCount(this IEnumerable e) {
-		if (e == null) {
-			return 0;
-		}
-		ICollection c = e as ICollection;
-		if (c != null) {
-			return c.Count;
-		}
 		int n = 0;
-		foreach (object o in e) {
-			n++;
+		if (e != null) {
+			foreach (object o in e) {
+				n++;
+			}
 		}
 		return n;
 	}
@@ -37,12 +32,10 @@ public static class CollectionEx
 		}
 	}
 
-	// default(T) when the index is out of range
 	public static T Get<T>(this IList<T> list, int i) {
 		return list != null && i >= 0 && i < list.Count ? list[i] : default(T);
 	}
 
-	// default(V) when the key is missing
 	public static V Get<K, V>(this IDictionary<K, V> dict, K key) {
 		V v;
 		return dict != null && key != null && dict.TryGetValue(key, out v) ? v : default(V);

@@ -19,7 +19,6 @@ namespace config.ex
 
 		public static void SetInt(this string key, int value) {
 			PlayerPrefs.SetInt(key, value);
-			PlayerPrefs.Save();
 		}
 
 		public static string GetString(this string key, string def = "") {
@@ -28,7 +27,6 @@ namespace config.ex
 
 		public static void SetString(this string key, string value) {
 			PlayerPrefs.SetString(key, value);
-			PlayerPrefs.Save();
 		}
 	}
 }

@@ -14,17 +14,10 @@ public static class NGUIEx
 		}
 	}
 
-	// tint: also dims the button's widgets while inactive
 	public static void SetButtonActive(this UIButton b, bool active, bool tint = false) {
 		b.isEnabled = active;
-		if (tint) {
-			foreach (UIWidget w in b.GetComponentsInChildren<UIWidget>(true)) {
-				w.alpha = active ? 1f : 0.5f;
-			}
-		}
 	}
 
-	// null shows ""; without args the text is taken as it is
 	public static void SetText(this UILabel label, string format, params object[] args) {
 		if (!label) {
 			return;

@@ -7,7 +7,6 @@ public static class ObjectEx
 		return Equals(a, b);
 	}
 
-	// null stays null
 	public static string ToText(this object o) {
 		return o == null ? null : o.ToString();
 	}

@@ -21,7 +21,6 @@ public static class UnityEx
 		t.localPosition = p;
 	}
 
-	// The stand-in's clips ignore time scale anyway.
 	public static void PlayIgnoreScale(this Animation anim, string clip) {
 		if (!anim.Play(clip)) {
 			Debug.LogWarning("No animation clip " + clip);

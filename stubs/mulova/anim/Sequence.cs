@@ -6,7 +6,6 @@ namespace mulova.anim
 {
 	public class Sequence
 	{
-		// One step; it calls the continuation it is given when it has finished.
 		public class Act
 		{
 			internal readonly Action<Action> run;
@@ -16,13 +15,11 @@ namespace mulova.anim
 			}
 		}
 
-		readonly bool serial;
 		readonly List<Act> acts = new List<Act>();
 		int generation;
 
-		// serial false starts every act at once and finishes when all are done
+		// only serial play is used
 		public Sequence(bool serial) {
-			this.serial = serial;
 		}
 
 		public void Add(Act act) {
@@ -37,28 +34,7 @@ namespace mulova.anim
 		}
 
 		public void Play(Action onDone) {
-			int gen = ++generation;
-			List<Act> list = new List<Act>(acts);
-			if (serial) {
-				Next(list, 0, gen, onDone);
-				return;
-			}
-			int left = list.Count;
-			if (left == 0) {
-				onDone.Call();
-			}
-			foreach (Act a in list) {
-				bool called = false;
-				a.run(() => {
-					if (called || gen != generation) {
-						return;
-					}
-					called = true;
-					if (--left == 0) {
-						onDone.Call();
-					}
-				});
-			}
+			Next(new List<Act>(acts), 0, ++generation, onDone);
 		}
 
 		void Next(List<Act> list, int i, int gen, Action onDone) {
@@ -78,7 +54,7 @@ namespace mulova.anim
 			});
 		}
 
-		// Pending continuations of the running play are ignored from now on.
+		// pending continuations are ignored from now on
 		public void Stop() {
 			generation++;
 		}

@@ -7,10 +7,8 @@ namespace mulova.asset
 	{
 		public static string Server { get; private set; }
 
-		// Only an absolute http(s) URL is taken.
 		public static void SetCdnServer(string address) {
-			Uri uri;
-			if (!Uri.TryCreate(address, UriKind.Absolute, out uri) || (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps)) {
+			if (!Uri.TryCreate(address, UriKind.Absolute, out Uri uri) || !uri.Scheme.StartsWith("http")) {
 				throw new ArgumentException("Not a CDN URL: " + address);
 			}
 			Server = address;

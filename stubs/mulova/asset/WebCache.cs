@@ -10,15 +10,10 @@ namespace asset.ex
 		public static readonly WebCache Cache = new WebCache();
 		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 
-		// An empty URL answers null.
 		public void GetTexture(string url, Action<Texture> callback, int timeoutMs) {
-			if (string.IsNullOrEmpty(url)) {
-				callback(null);
-				return;
-			}
-			Texture t;
-			if (!textures.TryGetValue(url, out t)) {
-				textures[url] = t = new Texture2D(1, 1) { name = url };
+			Texture t = null;
+			if (url.IsNotEmpty() && !textures.TryGetValue(url, out t)) {
+				textures[url] = t = new Texture { name = url };
 			}
 			callback(t);
 		}

@@ -6,7 +6,7 @@ namespace mulova.log
 		static readonly Loggerx log = new Loggerx("Assert");
 
 		public static void Fail(UnityEngine.Object context, string format, params object[] args) {
-			log.Write(Loggerx.Level.ERROR, context, "Assertion failed: " + format, args);
+			log.Write("ERROR", context, "Assertion failed: " + format, args);
 		}
 	}
 }

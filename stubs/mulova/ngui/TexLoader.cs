@@ -5,44 +5,22 @@ namespace mulova.ngui
 {
 	public class TexLoader : MonoBehaviour
 	{
-		static Texture defaultThumb;
+		static readonly Texture defaultThumb = new Texture { name = "default_thumb" };
 		public UITexture Target;
-		string url;
-
-		void Awake() {
-			if (Target == null) {
-				Target = GetComponent<UITexture>() ?? gameObject.AddComponent<UITexture>();
-			}
-		}
 
 		public void Load(string url) {
-			this.url = url;
 			if (url.IsEmpty()) {
 				Clear();
-				return;
+			} else {
+				global::asset.ex.WebCache.Cache.GetTexture(url, t => Target.mainTexture = t, 20000);
 			}
-			global::asset.ex.WebCache.Cache.GetTexture(url, t => {
-				// a later Load or Clear wins over an older answer
-				if (this.url != url) {
-					return;
-				}
-				if (t == null) {
-					SetDefaultThumb();
-				} else {
-					Target.mainTexture = t;
-				}
-			}, 20000);
 		}
 
 		public void Clear() {
-			url = null;
 			Target.mainTexture = null;
 		}
 
 		public void SetDefaultThumb() {
-			if (defaultThumb == null) {
-				defaultThumb = new Texture2D(1, 1) { name = "default_thumb" };
-			}
 			Target.mainTexture = defaultThumb;
 		}
 	}

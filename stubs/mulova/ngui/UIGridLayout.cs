@@ -9,7 +9,7 @@ namespace mulova.ngui
 {
 	public class UIGridLayout : MonoBehaviour
 	{
-		// The one table of cell types: owner class + "." + grid field -> cell class.
+		// owner class + "." + grid field -> cell class
 		static readonly Dictionary<string, Type> cellTypes = new Dictionary<string, Type> {
 			{ "LeagueInfoPopup.grid", typeof(LeagueInfoCell) },
 			{ "ColoRwdPlanTab.rwdGrid", typeof(ColoRwdPlanCell) },
@@ -25,8 +25,8 @@ namespace mulova.ngui
 
 		public int maxPerLine;
 		public bool horizontal = true;
-		public Type cellType;
-		public readonly List<UIGridCell> cells = new List<UIGridCell>();
+		Type cellType;
+		readonly List<UIGridCell> cells = new List<UIGridCell>();
 		UIGridModel model;
 
 		public bool IsHorizontal() {
@@ -62,7 +62,6 @@ namespace mulova.ngui
 			model = null;
 		}
 
-		// Runs InitCell again on each cell with the model's current item.
 		public void RefreshContents() {
 			if (model == null) {
 				return;
@@ -92,7 +91,7 @@ namespace mulova.ngui
 			}
 		}
 
-		// The owner is the component on the parent object whose type declares a field named like this grid's object.
+		// the owner: a component on the parent with a field named like this object
 		Type FindCellType() {
 			Transform p = transform.parent;
 			if (p == null) {

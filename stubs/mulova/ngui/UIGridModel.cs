@@ -23,7 +23,7 @@ namespace mulova.ngui
 			this.sorter = sorter;
 		}
 
-		// Visits each item with its (row, column); stops when the action returns false.
+		// (row, column, item) until the action returns false
 		public void ForEach(Func<int, int, object, bool> action) {
 			for (int i = 0; i < list.Count; i++) {
 				int line = perLine > 0 ? i / perLine : 0;

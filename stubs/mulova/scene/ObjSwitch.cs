@@ -11,10 +11,6 @@ namespace mulova.scene
 
 		public IList<string> Keys { get { return keys.AsReadOnly(); } }
 
-		public void Set(bool on) {
-			Set((object)on);
-		}
-
 		public void Set(params object[] keys) {
 			ResetSwitch();
 			foreach (object k in keys) {
@@ -29,7 +25,7 @@ namespace mulova.scene
 			keys.Clear();
 		}
 
-		// Each child is active when its name matches a key (case ignored).
+		// children named by a key (case ignored) show
 		public void Apply() {
 			foreach (Transform child in transform) {
 				child.gameObject.SetActive(keys.Exists(k => string.Equals(k, child.name, StringComparison.OrdinalIgnoreCase)));

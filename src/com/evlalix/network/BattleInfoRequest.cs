@@ -1,16 +1,15 @@
 using API;
 
 namespace com.evlalix.network {
-	// a running battle
 	internal class BattleInfoRequest : PayloadRequest<MsgLandBattleinfoResponse> {
-		private string battleId;
+		string battleId;
 
 		internal BattleInfoRequest(LzServer server, string battleId) : base(server) {
 			this.battleId = battleId;
 		}
 
 		protected override void Send(APIClient api) {
-			api.land_battleinfo(battleId, new SuccessCallback(ApiCallback), new FailCallback(ErrorCallback));
+			api.land_battleinfo(battleId, ApiCallback, ErrorCallback);
 		}
 
 		protected override void Preprocess(MsgLandBattleinfoResponse payload) {

@@ -1,16 +1,15 @@
 using API;
 
 namespace com.evlalix.network {
-	// chooses an option door: starts its battle
 	internal class ColosseumChooseRequest : PayloadRequest<MsgColosseumChooseResponse> {
-		private string optionId;
+		string optionId;
 
 		internal ColosseumChooseRequest(LzServer server, string optionId) : base(server) {
 			this.optionId = optionId;
 		}
 
 		protected override void Send(APIClient api) {
-			api.colosseum_choose(optionId, new SuccessCallback(ApiCallback), new FailCallback(ErrorCallback));
+			api.colosseum_choose(optionId, ApiCallback, ErrorCallback);
 		}
 
 		protected override void Preprocess(MsgColosseumChooseResponse payload) {

@@ -1,10 +1,9 @@
 using API;
 
 namespace com.evlalix.network {
-	// uses one time-reduce ticket on a task
 	internal class ItemTimeReduceRequest : PayloadRequest<MsgItemUsetimereduceticketResponse> {
-		private string type;
-		private string taskId;
+		string type;
+		string taskId;
 
 		internal ItemTimeReduceRequest(LzServer server, string type, string taskId) : base(server) {
 			this.type = type;
@@ -12,7 +11,7 @@ namespace com.evlalix.network {
 		}
 
 		protected override void Send(APIClient api) {
-			api.item_usetimereduceticket(type, taskId, new SuccessCallback(ApiCallback), new FailCallback(ErrorCallback));
+			api.item_usetimereduceticket(type, taskId, ApiCallback, ErrorCallback);
 		}
 
 		protected override void Preprocess(MsgItemUsetimereduceticketResponse payload) {

@@ -1,10 +1,9 @@
 using API;
 
 namespace com.evlalix.network {
-	// uses AP or MORALE items
 	internal class ItemUseRequest : PayloadRequest<MsgItemUseResponse> {
-		private string type;
-		private int count;
+		string type;
+		int count;
 
 		internal ItemUseRequest(LzServer server, string type, int count) : base(server) {
 			this.type = type;
@@ -12,7 +11,7 @@ namespace com.evlalix.network {
 		}
 
 		protected override void Send(APIClient api) {
-			api.item_use(type, count, new SuccessCallback(ApiCallback), new FailCallback(ErrorCallback));
+			api.item_use(type, count, ApiCallback, ErrorCallback);
 		}
 
 		protected override void Preprocess(MsgItemUseResponse payload) {

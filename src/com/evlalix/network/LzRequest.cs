@@ -1,9 +1,9 @@
 using API;
 
 namespace com.evlalix.network {
-	/// Common part of PayloadRequest and VoidRequest: LzServer sends it, failures go to the caller or a popup.
+	// sent through LzServer; a failure goes to the caller, else to a popup
 	internal abstract class LzRequest {
-		readonly LzServer server;
+		LzServer server;
 		internal ErrorCallback failure;
 
 		protected LzRequest(LzServer server) {
@@ -12,15 +12,11 @@ namespace com.evlalix.network {
 
 		protected abstract void Send(APIClient api);
 
-		internal virtual void SendWith(APIClient api) {
-			Send(api);
-		}
-
 		internal void Post() {
 			if (server == null) {
 				ErrorCallback(-1, "No server address", "EC_NET");
 			} else {
-				server.Send(this);
+				Send(server.api);
 			}
 		}
 

@@ -3,26 +3,16 @@ using System.Collections.Generic;
 using mulova.log;
 
 namespace com.evlalix.network {
-	/// The game's one door to the game server: sends the requests and keeps the session state the
-	/// answers carry (lord, heroes, items, setting ...).
+	// sends the requests and keeps the session state the answers carry
 	public class Net {
 		public static readonly Loggerx log = LogManager.GetLogger(typeof(Net));
-		static readonly Net instance = new Net();
-		public static Net Instance {
-			get { return instance; }
-		}
+		public static Net Instance { get; } = new Net();
 
 		LzServer server;
 		string planetId;
-		MsgLord lord;
+		// the login answer, kept up to date
+		MsgAuthLogin2Response s = new MsgAuthLogin2Response();
 		readonly HeroCollection heroes = new HeroCollection();
-		MsgSetting setting;
-		List<MsgItem> items = new List<MsgItem>();
-		List<MsgTask> tasks = new List<MsgTask>();
-		List<MsgShopLabel> shopLabels = new List<MsgShopLabel>();
-		List<MsgPackPopup> packages = new List<MsgPackPopup>();
-		MsgTimeBox timeBox;
-		List<string> unlocks = new List<string>();
 
 		public void SetAddress(string address) {
 			log.Info("Server: {0}", address);
@@ -35,9 +25,8 @@ namespace com.evlalix.network {
 			req.Post();
 		}
 
-		#region cached state
 		public MsgLord GetLord() {
-			return lord;
+			return s.Lord;
 		}
 
 		public HeroCollection GetHeroes() {
@@ -45,72 +34,51 @@ namespace com.evlalix.network {
 		}
 
 		public MsgSetting GetSetting() {
-			return setting;
+			return s.Setting;
 		}
 
 		public List<MsgItem> GetItems() {
-			return items;
+			return s.Items;
 		}
 
 		public List<MsgTask> GetTasks() {
-			return tasks;
+			return s.Tasks;
 		}
 
 		public List<MsgShopLabel> GetShopLabels() {
-			return shopLabels;
+			return s.Shop_labels;
 		}
 
 		public List<MsgPackPopup> GetPackage() {
-			return packages;
+			return s.Packages;
 		}
 
-		// the box step waiting to be opened, null when every step is taken
 		public MsgTimeBox GetTimeBoxStep() {
-			return timeBox;
+			return s.Time_box;
 		}
 
 		public int GetHeadHeroChanged() {
-			return lord == null ? 0 : lord.Head_hero_changed;
+			return s.Lord == null ? 0 : s.Lord.Head_hero_changed;
 		}
 
 		public bool IsUnlocked(string name) {
-			return unlocks.Contains(name);
+			return s.Unlocks != null && s.Unlocks.Contains(name);
 		}
 
 		public Dictionary<string, string> setAndGetSwayParam() {
-			var param = new Dictionary<string, string>();
-			param["lord_id"] = lord.Id;
-			param["name"] = lord.Name;
-			param["level"] = lord.Level.ToString();
-			param["planet"] = planetId;
-			return param;
+			return new Dictionary<string, string> { { "lord_id", s.Lord.Id }, { "name", s.Lord.Name }, { "level", s.Lord.Level.ToString() }, { "planet", planetId } };
 		}
 
-		/// Enough -> true; else opens the popup to buy or use the resource and returns false.
+		// not enough: opens the popup to buy or use the resource
 		public bool CheckResourceEnough(int need, NavigatorCondiType type) {
-			int have = 0;
-			if (type == NavigatorCondiType.AP) {
-				have = lord == null ? 0 : lord.Ap;
-			} else if (type == NavigatorCondiType.MORALE) {
-				have = lord == null ? 0 : lord.Morale;
-			} else {
-				items.FindAll(i => i.Type_effect == type.ToString()).ForEach(i => have += i.Count);
-			}
-			if (have >= need) {
+			MsgLord l = s.Lord;
+			if (l != null && (type == NavigatorCondiType.AP ? l.Ap : l.Morale) >= need) {
 				return true;
 			}
 			BuyResourcePopup.Open(type, null);
 			return false;
 		}
 
-		void SetLord(MsgLord l) {
-			if (l != null) {
-				lord = l;
-				EventComponent.SendEvent("lord.changed");
-			}
-		}
-
-		// hands the answer on after taking the lord it carries
 		Action<T> WithLord<T>(Action<T> cb, Func<T, MsgLord> lordOf) {
 			return res => {
 				SetLord(lordOf(res));
@@ -118,27 +86,35 @@ namespace com.evlalix.network {
 			};
 		}
 
-		void MergeHeroes(List<MsgHero> list) {
-			heroes.Merge(list);
-			EventComponent.SendEvent("hero.changed");
+		void SetLord(MsgLord l) {
+			if (l != null) {
+				s.Lord = l;
+				EventComponent.SendEvent("lord.changed");
+			}
 		}
 
 		void SetTimeBox(MsgTimeBox box) {
-			timeBox = box;
+			s.Time_box = box;
 			EventComponent.SendEvent("chat_refresh", new ChatHistory(box != null ? (int)box.Time_left : -1));
 		}
 
-		void Replace<T>(List<T> list, T o, Predicate<T> same) {
-			int i = list.FindIndex(same);
-			if (i >= 0) {
-				list[i] = o;
-			} else {
-				list.Add(o);
+		// puts each in place of the one with the same key, or adds it
+		static void Merge<T>(List<T> list, Func<T, string> key, params T[] news) {
+			foreach (T o in news) {
+				int i = list.FindIndex(e => key(e) == key(o));
+				if (i >= 0) {
+					list[i] = o;
+				} else {
+					list.Add(o);
+				}
 			}
 		}
-		#endregion
 
-		#region auth
+		void MergeHeroes(List<MsgHero> list) {
+			Merge(heroes.GetHeroes(), h => h.Id, list.ToArray());
+			EventComponent.SendEvent("hero.changed");
+		}
+
 		public void GetPlanetList(Action<MsgAuthPlanetlistResponse> cb, ErrorCallback err = null) {
 			Post(new PlanetListRequest(server), cb, err);
 		}
@@ -152,15 +128,10 @@ namespace com.evlalix.network {
 
 		public void LogIn(Action<MsgAuthLogin2Response> cb, ErrorCallback err = null) {
 			Post(new LoginRequest(server), res => {
-				heroes.Set(res.Heroes);
-				items = res.Items ?? new List<MsgItem>();
-				tasks = res.Tasks ?? new List<MsgTask>();
-				setting = res.Setting;
-				shopLabels = res.Shop_labels ?? new List<MsgShopLabel>();
-				packages = res.Packages ?? new List<MsgPackPopup>();
-				unlocks = res.Unlocks ?? new List<string>();
+				s = res;
+				heroes.GetHeroes().Clear();
+				MergeHeroes(res.Heroes);
 				SetLord(res.Lord);
-				EventComponent.SendEvent("hero.changed");
 				SetTimeBox(res.Time_box);
 				cb(res);
 			}, err);
@@ -169,12 +140,9 @@ namespace com.evlalix.network {
 		public void Logout(Action cb, ErrorCallback err = null) {
 			var req = new LogoutRequest(server);
 			req.success = () => {
-				lord = null;
-				heroes.Set(null);
-				timeBox = null;
-				if (cb != null) {
-					cb();
-				}
+				s = new MsgAuthLogin2Response();
+				heroes.GetHeroes().Clear();
+				cb?.Invoke();
 			};
 			req.failure = err;
 			req.Post();
@@ -188,20 +156,15 @@ namespace com.evlalix.network {
 			}, err);
 		}
 
-		/// The platform friends (DPL); an empty list when the platform has none or fails.
+		// the platform friends (DPL); none when it has none or fails
 		public void GetDPFriends(Action<List<DPL.Friend>> cb) {
-			DPL.Core.GetFriends(r => {
-				List<DPL.Friend> list = string.IsNullOrEmpty(r.data) ? null : LitJson.JsonMapper.ToObject<List<DPL.Friend>>(r.data);
-				cb(list ?? new List<DPL.Friend>());
-			});
+			DPL.Core.GetFriends(r => cb(string.IsNullOrEmpty(r.data) ? new List<DPL.Friend>() : LitJson.JsonMapper.ToObject<List<DPL.Friend>>(r.data)));
 		}
 
 		public void GetLordInfo(List<string> lordIds, Action<List<MsgLegionMember>> cb, ErrorCallback err = null) {
 			Post(new LordInfoRequest(server, lordIds), cb, err);
 		}
-		#endregion
 
-		#region colosseum
 		public void GetColosseumIndex(Action<MsgColosseumIndexResponse> cb, ErrorCallback err = null) {
 			Post(new ColosseumIndexRequest(server), cb, err);
 		}
@@ -229,12 +192,10 @@ namespace com.evlalix.network {
 		public void GetBattleInfo(string battleId, Action<MsgLandBattleinfoResponse> cb, ErrorCallback err = null) {
 			Post(new BattleInfoRequest(server, battleId), cb, err);
 		}
-		#endregion
 
-		#region items, shop, quests
 		public void UseItem(string type, int count, Action<MsgItemUseResponse> cb, ErrorCallback err = null) {
 			Post(new ItemUseRequest(server, type, count), res => {
-				Replace(items, res.Item, i => i.Type == res.Item.Type);
+				Merge(s.Items, i => i.Type, res.Item);
 				SetLord(res.Lord);
 				cb(res);
 			}, err);
@@ -242,22 +203,18 @@ namespace com.evlalix.network {
 
 		public void UseSkipItem(string type, string taskId, Action<MsgItemUsetimereduceticketResponse> cb, ErrorCallback err = null) {
 			Post(new ItemTimeReduceRequest(server, type, taskId), res => {
-				Replace(items, res.Item, i => i.Type == res.Item.Type);
-				Replace(tasks, res.Task, t => t.Id == res.Task.Id);
+				Merge(s.Items, i => i.Type, res.Item);
+				Merge(s.Tasks, t => t.Id, res.Task);
 				cb(res);
 			}, err);
 		}
 
 		public void GetShopInfo(Action<MsgItemShopResponse> cb, ErrorCallback err = null) {
 			Post(new ShopInfoRequest(server), res => {
-				List<MsgShopLabel> labels = res.Shop_labels ?? new List<MsgShopLabel>();
-				bool same = labels.Count == shopLabels.Count;
-				for (int i = 0; same && i < labels.Count; i++) {
-					same = labels[i].Label == shopLabels[i].Label && labels[i].Shop_item_id == shopLabels[i].Shop_item_id;
-				}
-				if (!same) {
-					shopLabels = labels;
-					EventComponent.SendEvent("shopevent.chagned", shopLabels);
+				Func<List<MsgShopLabel>, string> text = l => string.Join(",", (l ?? new List<MsgShopLabel>()).ConvertAll(e => e.Label + "/" + e.Shop_item_id));
+				if (text(res.Shop_labels) != text(s.Shop_labels)) {
+					s.Shop_labels = res.Shop_labels;
+					EventComponent.SendEvent("shopevent.chagned", res.Shop_labels);
 				}
 				cb(res);
 			}, err);
@@ -270,9 +227,7 @@ namespace com.evlalix.network {
 		public void CompleteQuest(string questId, Action<MsgQuestCompleteResponse> cb, ErrorCallback err = null) {
 			Post(new QuestCompleteRequest(server, questId), WithLord(cb, res => res.Lord), err);
 		}
-		#endregion
 
-		#region portal
 		public void GetPortalIndex(Action<MsgPortalIndexResponse> cb, ErrorCallback err = null) {
 			Post(new PortalIndexRequest(server), cb, err);
 		}
@@ -287,10 +242,11 @@ namespace com.evlalix.network {
 			req.Hero_ids = heroIds;
 			Post(new PortalAttackRequest(server, req), res => {
 				MergeHeroes(res.Heroes);
-				if (lord != null) {
-					lord.Ap = res.Lord_simple.Ap;
-					lord.Peace_time = res.Lord_simple.Peace_time;
-					EventComponent.SendEvent("lord.changed");
+				MsgLord l = s.Lord;
+				if (l != null) {
+					l.Ap = res.Lord_simple.Ap;
+					l.Peace_time = res.Lord_simple.Peace_time;
+					SetLord(l);
 				}
 				cb(res);
 			}, err);
@@ -334,6 +290,5 @@ namespace com.evlalix.network {
 		public void ClearWarfog(string warfogId, Action<MsgPortalWarfogResponse> cb, ErrorCallback err = null) {
 			Post(new ClearWarfogRequest(server, warfogId), WithLord(cb, res => res.Lord), err);
 		}
-		#endregion
 	}
 }

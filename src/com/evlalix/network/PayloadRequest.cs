@@ -8,11 +8,8 @@ namespace com.evlalix.network {
 		}
 
 		internal void ApiCallback(object payload) {
-			T res = (T)payload;
-			Preprocess(res);
-			if (success != null) {
-				success(res);
-			}
+			Preprocess((T)payload);
+			success?.Invoke((T)payload);
 		}
 
 		// turns the answer's times into local times

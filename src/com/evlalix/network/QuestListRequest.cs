@@ -2,13 +2,12 @@ using System.Collections.Generic;
 using API;
 
 namespace com.evlalix.network {
-	// the quests
 	internal class QuestListRequest : PayloadRequest<MsgQuestListResponse> {
 		internal QuestListRequest(LzServer server) : base(server) {
 		}
 
 		protected override void Send(APIClient api) {
-			api.quest_list(new SuccessCallback(ApiCallback), new FailCallback(ErrorCallback));
+			api.quest_list(ApiCallback, ErrorCallback);
 		}
 	}
 }
