@@ -137,14 +137,13 @@ public class TopMenuTests {
 		Mode(tm, "CITY", true);
 	}
 
-	// An open time box (login's chat_refresh comes before the city): gold gets SLOT_MACHINE_REWARD, a card PRESENT_SEND; with none left the info popup opens.
+	// An open time box: gold gets SLOT_MACHINE_REWARD, a card PRESENT_SEND; with none left the info popup opens.
 	[Fact]
 	public void DailyRewardSubtitle() {
 		TestGame.Reset();
 		API.World.Data["time_box"]["Time_left"] = 0;
 		API.World.Data["time_box"]["Steps"][1]["Wait"] = 0;
 		City();
-		EventComponent.SendEvent("chat_refresh", new ChatHistory((int)LocalTime.Now));
 		TestGame.Tap("daily_btn");
 		Assert.StartsWith("You got a reward!\n", TestGame.Text("CompletePopup/text"));
 		Player.Key(KeyCode.Escape);

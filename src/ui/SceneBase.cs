@@ -6,8 +6,6 @@ using mulova.log;
 [RequireComponent(typeof(ButtonHandler))]
 public abstract class SceneBase : MonoBehaviour, IInputListener {
 	public static readonly Loggerx log = LogManager.GetLogger(typeof(SceneBase));
-	int escapeFrame = -1;
-	bool initialized;
 
 	public ButtonHandler buttonHandler { get; private set; }
 
@@ -30,9 +28,10 @@ public abstract class SceneBase : MonoBehaviour, IInputListener {
 	}
 
 	void Start() {
-		if (!initialized) {
-			initialized = true;
-			Init(buttonHandler);
+		Init(buttonHandler);
+		// a new scene's top menu learns the time box from the chat refresh
+		if (com.evlalix.network.Net.Instance.GetLord() != null) {
+			com.evlalix.network.Net.Instance.RefreshChat();
 		}
 	}
 
@@ -47,9 +46,8 @@ public abstract class SceneBase : MonoBehaviour, IInputListener {
 	}
 
 	void Update() {
-		// once a frame, and not while waiting for the server
-		if (Input.GetKeyUp(KeyCode.Escape) && escapeFrame != Time.frameCount && !NetSyncBlocker.IsBlocking()) {
-			escapeFrame = Time.frameCount;
+		// not while waiting for the server
+		if (Input.GetKeyUp(KeyCode.Escape) && !NetSyncBlocker.IsBlocking()) {
 			IInputListener top = Engine.InputListenerStack.GetStackTop();
 			if (top != null) {
 				top.OnButton(KeyCode.Escape, ButtonState.Release);

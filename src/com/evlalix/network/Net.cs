@@ -95,7 +95,11 @@ namespace com.evlalix.network {
 
 		void SetTimeBox(MsgTimeBox box) {
 			s.Time_box = box;
-			EventComponent.SendEvent("chat_refresh", new ChatHistory(box != null ? (int)box.Time_left : -1));
+			RefreshChat();
+		}
+
+		public void RefreshChat() {
+			EventComponent.SendEvent("chat_refresh", new ChatHistory(s.Time_box != null ? (int)s.Time_box.Time_left : -1));
 		}
 
 		// puts each in place of the one with the same key, or adds it
