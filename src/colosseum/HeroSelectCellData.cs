@@ -5,11 +5,9 @@ public enum HeroSortType { Atk, Hp, Might }
 public class HeroSelectCellData {
 	public MsgHero hero;
 	public HeroCellFilter filter;
-	public object tag;
 
 	public HeroSelectCellData(MsgHero hero, HeroCellFilter filter, object tag) {
 		this.hero = hero;
 		this.filter = filter;
-		this.tag = tag;
 	}
 }

@@ -19,7 +19,6 @@ public class HeroDeploySlot : MonoBehaviour {
 	public bool readOnly;
 	public bool selected;
 	public DeploySlotStatus status = DeploySlotStatus.Soso;
-	public DeploySlotStatus dragStatus = DeploySlotStatus.Soso;
 
 	MsgHero hero;
 	Action<HeroDeploySlot> selectCallback;
@@ -77,7 +76,6 @@ public class HeroDeploySlot : MonoBehaviour {
 
 	// a read-only slot is no drop target: no drag marker
 	public void SetDragStatus(DeploySlotStatus status) {
-		dragStatus = status;
 		if (!readOnly) {
 			dragSwitch.Set(status);
 		}

@@ -1,5 +1,3 @@
-using com.evlalix.network;
-
 public class BoosterFeverPopup : PlainPopup {
 	public static void Open() {
 		PopupManager.Open<BoosterFeverPopup>();
@@ -7,10 +5,5 @@ public class BoosterFeverPopup : PlainPopup {
 
 	public override TopMenu.UI_MODE GetUiMode() {
 		return TopMenu.UI_MODE.STAY;
-	}
-
-	protected override string Show(object seed) {
-		MsgLord lord = Net.Instance.GetLord();
-		return string.Format("booster {0}\n{1}\nfever {2}\n{3}", lord.Boosters.Count, Dump(lord.Boosters), lord.Alert.Fevers.Count, Dump(lord.Alert.Fevers));
 	}
 }

@@ -1,5 +1,3 @@
-using com.evlalix.network;
-
 public class ConnectedRewardPopup : PlainPopup {
 	public static void Open(ChatHistory hist) {
 		PopupManager.Open<ConnectedRewardPopup>(hist);
@@ -15,6 +13,6 @@ public class ConnectedRewardPopup : PlainPopup {
 		if (hist != null && hist.timeBoxLeft >= 0) {
 			str += LocalTime.IsOver(hist.timeBoxLeft) ? " ready" : " " + (hist.timeBoxLeft - LocalTime.Now) + "s";
 		}
-		return str + "\n" + Dump(Net.Instance.GetTimeBoxStep());
+		return str;
 	}
 }

@@ -1,5 +1,3 @@
-using com.evlalix.network;
-
 public class DevWallPopup : PlainPopup {
 	public static void Open(string buildingId) {
 		PopupManager.Open<DevWallPopup>(buildingId);
@@ -11,9 +9,5 @@ public class DevWallPopup : PlainPopup {
 
 	protected override TopMenuInfo Info() {
 		return new TopMenuInfo(Message.Get((string)seed), null, null, (string)seed);
-	}
-
-	protected override string Show(object seed) {
-		return seed + "\n" + Dump(Net.Instance.GetLord().Alert.Broken_buildings);
 	}
 }

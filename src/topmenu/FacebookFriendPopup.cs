@@ -1,7 +1,3 @@
-using System;
-using System.Collections.Generic;
-using com.evlalix.network;
-
 public class FacebookFriendPopup : PlainPopup {
 	public static void Open() {
 		PopupManager.Open<FacebookFriendPopup>();
@@ -9,13 +5,5 @@ public class FacebookFriendPopup : PlainPopup {
 
 	protected override TopMenuInfo Info() {
 		return new TopMenuInfo(Message.Get("Friend"), null, null, null);
-	}
-
-	protected override void GetContents(object seed, Action callback) {
-		Net.Instance.GetDPFriends(delegate(List<DPL.Friend> list) {
-			List<string> ids = new List<string>();
-			list.ForEachEx(f => ids.Add(f.id));
-			base.GetContents(ids, callback);
-		});
 	}
 }

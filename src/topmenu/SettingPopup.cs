@@ -2,8 +2,4 @@ public class SettingPopup : PlainPopup {
 	protected override TopMenuInfo Info() {
 		return new TopMenuInfo(Message.Get("Setting"), null, null, null);
 	}
-
-	protected override string Show(object seed) {
-		return "version " + BuildConfig.VERSION;
-	}
 }

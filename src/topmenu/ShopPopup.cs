@@ -1,5 +1,3 @@
-using com.evlalix.network;
-
 public enum ShopPopupTabs {
 	CARD,
 	RUNE,
@@ -16,11 +14,5 @@ public class ShopPopup : PlainPopup {
 
 	protected override TopMenuInfo Info() {
 		return new TopMenuInfo(Message.Get("Shop"), Message.Get(seed.ToString()), null, "shop");
-	}
-
-	protected override string Show(object seed) {
-		string str = seed.ToString();
-		Net.Instance.GetShopLabels().ForEachEx(l => str += "\n" + l.Label);
-		return str;
 	}
 }

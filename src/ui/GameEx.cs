@@ -45,13 +45,9 @@ public static class GameEx {
 		Load(loader, hero == null ? null : "icon/hero_" + hero.Card_id);
 	}
 
+	// no url clears it
 	static void Load(TexLoader loader, string url) {
-		if (loader == null) {
-			return;
-		}
-		if (url == null) {
-			loader.Clear();
-		} else {
+		if (loader != null) {
 			loader.Load(url);
 		}
 	}

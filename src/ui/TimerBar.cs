@@ -50,7 +50,7 @@ public class TimerBar : MonoBehaviour {
 	}
 
 	// 3725 seconds -> "01:02:05"
-	public static string Format(long sec) {
+	static string Format(long sec) {
 		return string.Format("{0:00}:{1:00}:{2:00}", sec / TIME.SEC_PER_HOUR, sec % TIME.SEC_PER_HOUR / TIME.SEC_PER_MIN, sec % TIME.SEC_PER_MIN);
 	}
 }

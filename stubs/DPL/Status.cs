@@ -4,7 +4,6 @@ namespace DPL {
 		Success,
 		InReview,
 		NetworkFailed,
-		NotLoggedIn,
-		Canceled
+		NotLoggedIn
 	}
 }

@@ -6,7 +6,8 @@ namespace TapjoyUnity
 {
 	public static class Tapjoy
 	{
-		public static bool IsConnected { get; set; }
+		// the plugin connects by itself at start; the connection is up from the first frame on
+		public static bool IsConnected { get { return UnityEngine.Time.time > 0; } }
 		public static readonly List<string> Sent = new List<string>();
 
 		public static void TrackEvent(string category, string name, string parameter1, string parameter2, long value) {

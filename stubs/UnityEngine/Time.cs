@@ -10,6 +10,5 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get { return Step; } }
 		public static float time { get { return frames / 30f; } }
 		public static float realtimeSinceStartup { get { return time; } }
-		public static int frameCount { get { return frames; } }
 	}
 }

@@ -38,17 +38,6 @@ namespace UnityEngine
 			Player.SyncTree(gameObject);
 		}
 
-		public Transform Find(string path) {
-			Transform t = this;
-			foreach (string part in path.Split('/')) {
-				t = t.children.Find(c => c.name == part);
-				if (t == null) {
-					return null;
-				}
-			}
-			return t;
-		}
-
 		public IEnumerator GetEnumerator() {
 			return children.ToArray().GetEnumerator();
 		}

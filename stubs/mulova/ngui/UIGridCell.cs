@@ -3,20 +3,16 @@ using UnityEngine;
 
 namespace mulova.ngui
 {
-	public class UIGridCell : MonoBehaviour
+	public abstract class UIGridCell : MonoBehaviour
 	{
 		internal object container;
-		internal object item;
 
 		internal void Bind(object container, object item) {
 			this.container = container;
-			this.item = item;
 			InitCell(item);
 		}
 
-		protected virtual void InitCell(object val) {
-			item = val;
-		}
+		protected abstract void InitCell(object val);
 
 		public T GetContainer<T>() where T : class {
 			return container as T;
