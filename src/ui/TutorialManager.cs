@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using com.evlalix.network;
 using config.ex;
 
@@ -8,20 +7,13 @@ public class TutorialManager {
 		get { return Singleton<TutorialManager>.Instance; }
 	}
 
-	readonly HashSet<string> unlocked = new HashSet<string>();
-
 	// saved when it starts, cleared after its first step
 	public bool IsInitialTutorial() {
 		return TestConf.TUTORIAL && GamePrefs.GetBool(PrefId.INITIAL_TUTORIAL, false);
 	}
 
+	// what the server has unlocked
 	public bool IsUnlocked(string name) {
-		return unlocked.Contains(name) || Net.Instance.IsUnlocked(name);
-	}
-
-	public void Unlock(string name) {
-		if (unlocked.Add(name)) {
-			EventComponent.SendEvent("unlock", name);
-		}
+		return Net.Instance.IsUnlocked(name);
 	}
 }
