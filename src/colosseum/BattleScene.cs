@@ -5,7 +5,7 @@ using com.evlalix.network;
 public class BattleScene : SceneBase {
 	public static MsgColosseum preColosseum;
 	static BattleReportData data;
-	static string returnScene;
+	static string returnScene = "city";
 
 	public static void Load(BattleReportData battle, string returnTo, string fallback) {
 		data = battle;
@@ -20,14 +20,14 @@ public class BattleScene : SceneBase {
 		if (battle != null && battle.type == BattleType.Colosseum) {
 			Net.Instance.ColosseumBattleDone(battle.battleId, delegate(MsgColosseumBattledoneResponse res) {
 				preColosseum = null;
-				ColoResultPopup.Open(res);
+				ColoResultPopup.Open(res, p => SceneLoader.Load(returnScene));
 			});
 		}
 	}
 
 	protected override void OnButtonImpl(KeyCode button, input.ex.ButtonState state) {
 		if (button == KeyCode.Escape && state == input.ex.ButtonState.Released) {
-			SceneLoader.Load(returnScene ?? SceneName.city.ToString());
+			SceneLoader.Load(returnScene);
 		}
 	}
 }
