@@ -97,10 +97,7 @@ namespace mulova.ngui
 			if (p == null) {
 				return null;
 			}
-			foreach (MonoBehaviour c in p.GetComponentsInChildren<MonoBehaviour>(true)) {
-				if (c.transform != p) {
-					continue;
-				}
+			foreach (Component c in p.gameObject.components) {
 				FieldInfo f = c.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				Type t;
 				if (f != null && cellTypes.TryGetValue(f.DeclaringType.Name + "." + name, out t)) {
