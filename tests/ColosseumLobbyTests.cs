@@ -48,15 +48,23 @@ public class ColosseumLobbyTests {
 		Assert.False(Shown<ColoBoastPopup>());
 	}
 
-	[Fact] // an unfinished battle is resumed in the battle scene
+	[Fact] // an unfinished battle is resumed in the battle scene, with no error from the lobby
 	public void UnfinishedBattleResumes() {
 		Reset();
 		Colo["Status"] = "BATTLE";
 		Colo["Battle_id"] = "colo-7";
 		Colo["Option_id"] = "o1";
 		LogInToCity();
-		Enter();
+		var console = System.Console.Out;
+		var log = new System.IO.StringWriter();
+		System.Console.SetOut(log);
+		try {
+			Enter();
+		} finally {
+			System.Console.SetOut(console);
+		}
 		Assert.Equal("battle", Application.loadedLevelName);
+		Assert.DoesNotContain("[Error]", log.ToString());
 	}
 
 	[Fact] // a non-idle entry opens the options, shows the win counter only above 1 and never boasts

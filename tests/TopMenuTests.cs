@@ -62,7 +62,7 @@ public class TopMenuTests {
 		Assert.Equal("", Labels(tm));
 	}
 
-	// A completed general quest is featured; claiming it pays, shows the reward and picks again.
+	// A completed general quest is featured; claiming it pays, shows its reward and picks again.
 	[Fact]
 	public void FeaturedQuestClaim() {
 		TestGame.Reset();
@@ -75,6 +75,7 @@ public class TopMenuTests {
 		Assert.Equal("Log in", tm.achievement.text);
 		TestGame.Tap("complete_btn");
 		Assert.True(Open<CompletePopup>());
+		Assert.Contains("Food 100", TestGame.Text("CompletePopup/text"));
 		Assert.Equal("3,100", TestGame.Text("foodLabel"));
 		Assert.Equal(1, tm.particle.playCount);
 		Assert.NotEqual("Log in", tm.achievement.text);
@@ -111,7 +112,7 @@ public class TopMenuTests {
 		Assert.Equal(slide, tm.slidePanel.gameObject.activeSelf);
 	}
 
-	// Each popup's UI mode sets the layout on open and, for the one below, on close; none open: the scene's.
+	// Each popup's UI mode sets the layout on open and, for the one below, on close, with its title; none open: the scene's.
 	[Fact]
 	public void UiModeLayouts() {
 		TestGame.Reset();
@@ -135,15 +136,17 @@ public class TopMenuTests {
 			TestGame.Frames();
 		}
 		Mode(tm, "CITY", true);
+		Assert.Equal("Setting", TestGame.Text("labelTitle"));
 	}
 
-	// An open time box: gold gets SLOT_MACHINE_REWARD, a card PRESENT_SEND; with none left the info popup opens.
+	// A box open at scene start is marked; gold gets SLOT_MACHINE_REWARD, a card PRESENT_SEND; with none left the text alone and the info popup.
 	[Fact]
 	public void DailyRewardSubtitle() {
 		TestGame.Reset();
 		API.World.Data["time_box"]["Time_left"] = 0;
 		API.World.Data["time_box"]["Steps"][1]["Wait"] = 0;
-		City();
+		TopMenu tm = City();
+		Assert.True(tm.objDaily.activeSelf);
 		TestGame.Tap("daily_btn");
 		Assert.StartsWith("You got a reward!\n", TestGame.Text("CompletePopup/text"));
 		Player.Key(KeyCode.Escape);
@@ -152,6 +155,7 @@ public class TopMenuTests {
 		Assert.StartsWith("Sent to your presents.\n", TestGame.Text("CompletePopup/text"));
 		Player.Key(KeyCode.Escape);
 		TestGame.Frames();
+		Assert.Equal("Daily reward", TestGame.Text("dailyTimer/label"));
 		TestGame.Tap("daily_btn");
 		Assert.True(Open<ConnectedRewardPopup>());
 	}

@@ -122,6 +122,10 @@ public abstract class PopupBase : MonoBehaviour, IInputListener {
 	}
 
 	public void OnFocus(bool focus, object triggerObj) {
+		// an uncovered popup puts its title back on the bar
+		if (focus) {
+			EventComponent.SendEvent("topmenu.info", top_info);
+		}
 		OnFocusImpl(focus, triggerObj);
 	}
 }

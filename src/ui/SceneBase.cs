@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using input.ex;
 using mulova.log;
@@ -27,9 +28,10 @@ public abstract class SceneBase : MonoBehaviour, IInputListener {
 		buttonHandler = GetComponent<ButtonHandler>();
 	}
 
-	void Start() {
+	IEnumerator Start() {
 		Init(buttonHandler);
-		// a new scene's top menu learns the time box from the chat refresh
+		// a new scene's top menu learns the time box from the chat refresh, once it has set itself up
+		yield return null;
 		if (com.evlalix.network.Net.Instance.GetLord() != null) {
 			com.evlalix.network.Net.Instance.RefreshChat();
 		}

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-// calls back once when over
+// calls back once when over, and stops redrawing
 [RequireComponent(typeof(Animation))]
 public class TimerBar : MonoBehaviour {
 	public bool background = true;
@@ -29,7 +29,8 @@ public class TimerBar : MonoBehaviour {
 	}
 
 	void Update() {
-		if (data == null) {
+		// once over, the label is left to its owner
+		if (data == null || fired) {
 			return;
 		}
 		Show();

@@ -17,7 +17,19 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static string loadedLevelName { get; internal set; } = "";
 
+		internal static string next;
+
+		// Unity loads a level at the end of the frame
 		public static void LoadLevel(string name) {
+			next = name;
+		}
+
+		internal static void EndFrame() {
+			string name = next;
+			next = null;
+			if (name == null) {
+				return;
+			}
 			int level = Array.IndexOf(levels, name);
 			if (level < 0) {
 				Debug.LogError("Level '" + name + "' is not in the scene table");

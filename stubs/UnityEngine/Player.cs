@@ -117,6 +117,7 @@ namespace UnityEngine
 				}
 				routines.RemoveAll(r => r.done);
 				current.Clear();
+				Application.EndFrame();
 			}
 		}
 
@@ -139,6 +140,7 @@ namespace UnityEngine
 			Errors.Clear();
 			Time.frames = 0;
 			Application.loadedLevelName = "";
+			Application.next = null;
 			QuitRequested = false;
 			Random.InitState(0);
 			PlayerPrefs.data = null;

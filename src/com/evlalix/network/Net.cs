@@ -229,7 +229,11 @@ namespace com.evlalix.network {
 		}
 
 		public void CompleteQuest(string questId, Action<MsgQuestCompleteResponse> cb, ErrorCallback err = null) {
-			Post(new QuestCompleteRequest(server, questId), WithLord(cb, res => res.Lord), err);
+			// the caller reads the claimed quest before lord.changed picks the next one
+			Post(new QuestCompleteRequest(server, questId), res => {
+				cb(res);
+				SetLord(res.Lord);
+			}, err);
 		}
 
 		public void GetPortalIndex(Action<MsgPortalIndexResponse> cb, ErrorCallback err = null) {
