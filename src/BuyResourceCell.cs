@@ -57,10 +57,11 @@ public class BuyResourceCell : UIGridCell {
     }
 
     void OnUseSkipButton() {
-        // Only the first tap after a rebuild asks for confirmation.
+        // Only the first tap after a rebuild, and each after a cancelled prompt, asks for confirmation.
         if (first) {
             ConfirmPopup.OpenMessage("CONFIRM", "1313", "OK", (p) => {
                 if (p.IsOk()) {
+                    first = false;
                     Net.Instance.UseSkipItem(item.Type, data.task.GetTask().Id, (MsgItemUsetimereduceticketResponse res) => {
                         InitCellRepeated(new BuyResourceCellData(res.Item, data.task), false);
                         TitleMessagePopup.OpenTitleMessagePopup(Message.Get("SUCCESS"), Message.Get("4949"), null);
@@ -73,7 +74,6 @@ public class BuyResourceCell : UIGridCell {
                     });
                 }
             });
-            first = false;
         } else {
             Net.Instance.UseSkipItem(item.Type, data.task.GetTask().Id, (MsgItemUsetimereduceticketResponse res) => {
                 InitCellRepeated(new BuyResourceCellData(res.Item, data.task), false);

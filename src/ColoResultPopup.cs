@@ -41,7 +41,7 @@ public class ColoResultPopup : PopupBase {
 	protected override void GetContents (object seed, System.Action callback)
 	{
 		// The seed is expected to be the battle-done response; SetContents reads it without a null
-		// check.
+		// check, but its clear reward may be missing.
 		res = seed as MsgColosseumBattledoneResponse;
 		callback.Call();
 	}
@@ -65,7 +65,7 @@ public class ColoResultPopup : PopupBase {
 			shine.color = new Color(0, 0.5f, 1f);
 		}
 		resultTxt.SetText(win ? 
-			(res.Clear_reward.Type_reward.IsNotEmpty()) ? Message.Get("5495", res.Colosseum.Win_count) : Message.Get("8057", res.Colosseum.Win_count)
+			(res.Clear_reward != null && res.Clear_reward.Type_reward.IsNotEmpty()) ? Message.Get("5495", res.Colosseum.Win_count) : Message.Get("8057", res.Colosseum.Win_count)
 			: Message.Get("5497"));
 		resultTxt.color = win ? new Color(1, 0.5f, 0) : new Color(0f, 0.5f, 1f);
 		winTxt.color = win ? new Color(1f, 0.8666667f, 0.69803923f) : new Color(0f, 0.5f, 1f);

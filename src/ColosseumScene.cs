@@ -130,11 +130,11 @@ public class ColosseumScene : SceneBase {
 	}
 	
 	/// <summary>
-	/// Runs only when idle and the new best beats the stored one, which is then updated so the
-	/// boast shows once per new record.
+	/// Runs only when idle, the player's own user is known and the new best beats the stored one,
+	/// which is then updated so the boast shows once per new record.
 	/// </summary>
 	void CheckOvertake(List<DPL.Friend> dpFriends) {
-		if(dpFriends.IsEmpty()) {
+		if(dpFriends.IsEmpty() || userInfo == null) {
 			return;
 		}
 		

@@ -33,7 +33,7 @@ public class HeroDeployView : MonoBehaviour
     {
         // The label colour is read before the labels are cleared, so UpdateTotal can restore it
         // after turning the HP total red.
-        hpColor = totalAtk.color;
+        hpColor = totalHp.color;
         totalAtk.SetText(null);
         totalHp.SetText(null);
         // Default slot count. Init2 and the three-argument Init reuse this value when the caller

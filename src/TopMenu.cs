@@ -342,13 +342,14 @@ public class TopMenu : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Uses the quest featured at click time. The reward popup reads quest.Reward after the server
-	/// reply, so it still refers to that quest, because the new pick is only made on the next line.
+	/// Uses the quest featured at click time. Its reward is kept before the request, because the
+	/// changed lord picks a new featured quest before the reward popup opens.
 	/// </summary>
 	private void OnCompleteBtn() {
 		string quest_id = quest.Quest_id;
+		MsgReward reward = quest.Reward;
 		Net.Instance.CompleteQuest(quest_id, delegate(MsgQuestCompleteResponse res) {
-			CompletePopup.OpenComplete(CompleteType.Reward, quest.Reward);
+			CompletePopup.OpenComplete(CompleteType.Reward, reward);
 			if (particle != null) {
 				particle.PlayUI();
 			}
@@ -478,9 +479,10 @@ public class TopMenu : MonoBehaviour {
 		if (hist != null) {
 			int ts = hist.timeBoxLeft;
 			if (ts >= 0) {
-				// The timer is initialised before SetTradingShipComplete, because that method
-				// returns early unless dailyTimer's object is active.
+				// The timer is initialised and shown before SetTradingShipComplete, because that
+				// method returns early unless dailyTimer's object is active.
 				dailyTimer.Init(new TimerData(hist.timeBoxLeft), Message.Get("5518"));
+				dailyTimer.SetActiveEx(true);
 				if (!LocalTime.IsOver(ts)) {
 					SetTradingShipComplete(false);
 					// When the countdown ends, the reward marker appears and the animation plays
@@ -489,7 +491,6 @@ public class TopMenu : MonoBehaviour {
 				}else{
 					SetTradingShipComplete(true);
 				}
-				dailyTimer.SetActiveEx(true);
 			} else {
 				dailyTimer.SetActiveEx(true);
 				dailyTimer.label.SetText(Message.Get("5518"));

@@ -124,14 +124,17 @@ public class ColosseumBattleTests {
 		Assert.False(On(0) || On(1) || On(2));
 	}
 
-	// A won door without reward shows 8057 and a white shine; a lost one 5497 and a blue shine.
+	// A won door without reward (empty or none) shows 8057 and a white shine; a lost one 5497 and a blue shine.
 	[Fact]
 	public void WinVersusLoss() {
-		foreach (var (door, win) in new[] { (2, true), (0, false) }) {
+		foreach (var (door, win, reward) in new[] { (2, true, true), (2, true, false), (0, false, true) }) {
 			TestGame.Reset();
 			API.World.Data["colosseum"]["Status"] = "SELECT";
 			API.World.Data["colosseum"]["Party"].Add("h1");
 			Lobby();
+			if (!reward) {
+				API.World.Data["colosseum"]["Options"][2]["Reward"] = null;
+			}
 			TestGame.Tap("ColoOptionPopup/grid/cell" + door + "/button");
 			TestGame.Frames(30);
 			Assert.Equal(win ? Message.Get("8057", 1) : Message.Get("5497"), TestGame.Text("resultTxt"));

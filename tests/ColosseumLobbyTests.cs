@@ -28,7 +28,7 @@ public class ColosseumLobbyTests {
 		Assert.Equal("Ann Lv.7", Text("FriendInfoPopup/text"));
 	}
 
-	[Fact] // a raised best boasts once of a friend strictly between the old and new record
+	[Fact] // a raised best boasts once of a friend strictly between the old and new record, once the player's own user is known
 	public void RaisedBestBoastsOnce() {
 		Reset();
 		var f = API.World.Data["social_friends"];
@@ -41,6 +41,13 @@ public class ColosseumLobbyTests {
 		Assert.False(Shown<ColoBoastPopup>());
 		f[0]["Colosseum_win_count_best"] = 5;
 		Colo["Win_count_best"] = 6;
+		var users = API.World.Data["platform"]["users"];
+		var me = users[DPLEx.GetSocialType()];
+		users[DPLEx.GetSocialType()] = null;
+		Enter();
+		Assert.False(Shown<ColoBoastPopup>());
+		Assert.Equal(2, Get<Transform>("socialGrid").childCount);
+		users[DPLEx.GetSocialType()] = me;
 		Enter();
 		Assert.True(Shown<ColoBoastPopup>());
 		Assert.Equal("You passed Ann's best of 5 wins with 6 wins!", Text("ColoBoastPopup/text"));

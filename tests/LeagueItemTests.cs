@@ -95,11 +95,14 @@ public class LeagueItemTests {
 		Assert.False(TestGame.Get<BuyResourcePopup>("BuyResourcePopup").gameObject.activeSelf);
 	}
 
-	// only the first ticket tap after opening asks to confirm
+	// only the first ticket tap after opening asks to confirm; a cancelled one asks again
 	[Fact]
 	public void TicketConfirmsOnce() {
 		OpenTickets(900);
 		TestGame.Tap("BuyResourcePopup/grid/cell0/useButton");
+		TestGame.Tap("ConfirmPopup/cancel_button");
+		TestGame.Tap("BuyResourcePopup/grid/cell0/useButton");
+		Assert.True(TestGame.Get<ConfirmPopup>("ConfirmPopup").gameObject.activeSelf);
 		TestGame.Tap("ConfirmPopup/ok_button");
 		Assert.Equal("The time was reduced.", TestGame.Text("TitleMessagePopup/text"));
 		TestGame.Tap("TitleMessagePopup/ok_button");

@@ -60,9 +60,17 @@ public class LoginTests {
 		}
 	}
 
-	// EC_0133 opens SecessionPopup; a CDN address that is no URL shows an error popup, and its OK quits.
+	// A failed sign-up shows its error and blocks no more; EC_0133 opens SecessionPopup; a CDN address that is no URL shows an error popup, and its OK quits.
 	[Fact]
 	public void LoginErrors() {
+		TestGame.Reset();
+		Application.LoadLevel("login");
+		TestGame.Frames();
+		TestGame.Tap("planet_0");
+		API.World.Data["planets"][0]["Id"] = "p9";
+		TestGame.Tap("startButton");
+		Assert.True(Shown<ErrorMessagePopup>());
+		Assert.False(NetSyncBlocker.IsBlocking());
 		TestGame.Reset();
 		API.World.Data["lord"]["Withdrawn"] = true;
 		Application.LoadLevel("login");

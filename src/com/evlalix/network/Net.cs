@@ -229,11 +229,7 @@ namespace com.evlalix.network {
 		}
 
 		public void CompleteQuest(string questId, Action<MsgQuestCompleteResponse> cb, ErrorCallback err = null) {
-			// the caller reads the claimed quest before lord.changed picks the next one
-			Post(new QuestCompleteRequest(server, questId), res => {
-				cb(res);
-				SetLord(res.Lord);
-			}, err);
+			Post(new QuestCompleteRequest(server, questId), WithLord(cb, res => res.Lord), err);
 		}
 
 		public void GetPortalIndex(Action<MsgPortalIndexResponse> cb, ErrorCallback err = null) {
