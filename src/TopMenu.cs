@@ -226,14 +226,13 @@ public class TopMenu : MonoBehaviour {
 		
 		lordName.SetText(lord.Name);
 		lordLevel.SetNumber(lord.Villains_level);
-		// The left grid is rebuilt from scratch on each refresh. The int passed to
-		// LeftIconGridCellData selects the cell kind: packages (4) first, then booster (0), elixir
-		// (2) and peace (1), so the order of these calls is the order on screen.
+		// The left grid is rebuilt from scratch on each refresh: packages first, then booster,
+		// elixir and peace, so the order of these calls is the order on screen.
 		List<LeftIconGridCellData> leftGtidCell = new List<LeftIconGridCellData>();
 		InitPackageBtn(leftGtidCell);
 		if (boosterTimer != null) {
 			if (lord.Boosters.Count > 0 || lord.Alert.Fevers.Count > 0) {
-				leftGtidCell.Add(new LeftIconGridCellData(0));
+				leftGtidCell.Add(new LeftIconGridCellData(LeftIconGridCellData.BOOSTER));
 			}
 		}
 		if (btn_elixer != null) {
@@ -241,12 +240,12 @@ public class TopMenu : MonoBehaviour {
 			// same call.
 			List<string> eliCount = Net.Instance.GetLord().Alert.Broken_buildings;
 			if (eliCount.IsNotEmpty()) {
-				leftGtidCell.Add(new LeftIconGridCellData(2));
+				leftGtidCell.Add(new LeftIconGridCellData(LeftIconGridCellData.ELIXIR));
 			}
 		}
 		TimerData peaceTimerData = lord.GetPeaceTimer();
 		if (!peaceTimerData.IsOver()) {
-			leftGtidCell.Add(new LeftIconGridCellData(1));
+			leftGtidCell.Add(new LeftIconGridCellData(LeftIconGridCellData.PEACE));
 		}
 		left_grid.SetModel(this, leftGtidCell);
 		
