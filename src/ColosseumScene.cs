@@ -47,9 +47,9 @@ public class ColosseumScene : SceneBase {
 		autoBattle = false;
 
 		sillhoutteAnims.ForEachEx(anim=>{ 
-			var anima = anim.clip;
+			var clip = anim.clip;
 			// Random start times keep silhouette animations out of step.
-			anim[anima.name].time = UnityEngine.Random.Range(0, anima.length); 
+			anim[clip.name].time = UnityEngine.Random.Range(0, clip.length); 
 		});
 
 		socialListObj.SetActiveEx(false);

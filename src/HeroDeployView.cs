@@ -49,12 +49,12 @@ public class HeroDeployView : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows only the first mac_cnt slots and hides the rest. Init does not re-show hidden slots,
+    /// Shows only the first maxCount slots and hides the rest. Init does not re-show hidden slots,
     /// so this call decides which slots are visible.
     /// </summary>
-    public void SetBattleHeroMax(int mac_cnt)
+    public void SetBattleHeroMax(int maxCount)
     {
-        maxSelectionCount = mac_cnt;
+        maxSelectionCount = maxCount;
 
         int i = 0;
         foreach(HeroDeploySlot slot in heroSlots)
@@ -316,12 +316,12 @@ public class HeroDeployView : MonoBehaviour
         if (hero != null && enemies.IsNotEmpty() && enemies.Count > i && enemies[i] != null && MsgHeroEx.GetHp(enemies[i], realHp) > 0)
         {
             MsgUnitSimple my = hero.Unit;
-            MsgUnitSimple he_my = enemies[i].Unit;
-            if (my.IsEffective(he_my))
+            MsgUnitSimple enemy = enemies[i].Unit;
+            if (my.IsEffective(enemy))
             {
                 goodBad = HeroDeploySlot.DeploySlotStatus.Good;
             }
-            else if (he_my.IsEffective(my))
+            else if (enemy.IsEffective(my))
             {
                 goodBad = HeroDeploySlot.DeploySlotStatus.Bad;
             }
@@ -419,16 +419,16 @@ public class HeroDeployView : MonoBehaviour
 
     private void UpdateTotal()
     {
-        int a = 0;
+        int atk = 0;
         long hp = 0;
         long hp_max = 0;
-        int mit = 0;
+        int might = 0;
         foreach (var slot in heroSlots)
         {
             MsgHero hero = slot.GetHero();
             if (hero != null)
             {
-                a += hero.Atk;
+                atk += hero.Atk;
 
                 hp_max += hero.Hp_max;
 
@@ -437,21 +437,21 @@ public class HeroDeployView : MonoBehaviour
                 if (isHpMax)
                 {
                     hp += hero.Hp_max;
-                    mit += MsgHeroEx.GetMaxMight(hero);
+                    might += MsgHeroEx.GetMaxMight(hero);
                 }
                 else
                 {
                     hp += MsgHeroEx.GetHp(hero, false);
-                    mit += MsgHeroEx.GetMight(hero);
+                    might += MsgHeroEx.GetMight(hero);
                 }
             }
         }
-        totalAtk.SetPlainNumber(a);
+        totalAtk.SetPlainNumber(atk);
         totalHp.SetPlainNumber(hp);
 
         if(might_view != null)
         {
-            might_view.SetMight(mit);
+            might_view.SetMight(might);
         }
 
         // The HP total turns red whenever any placed hero is below its max HP.

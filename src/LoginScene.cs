@@ -166,17 +166,16 @@ public class LoginScene : SceneBase
 			} else {
 				SetTouchToStart(true);
 			}
-		}, delegate(DPL.Result frc) {
+		}, delegate(DPL.Result fail) {
 			SetTouchToStartGuest();
 		});
 	}
 
 	private void SetTouchToStartGuest()
 	{
-		bool available = true;
 		var guestButton = GetButton(GUEST_BUTTON);
-		guestButton.SetActiveEx(!activate_guest_btn ? false : !account.HasAccount());
-		SetTouchToStart(available);
+		guestButton.SetActiveEx(activate_guest_btn && !account.HasAccount());
+		SetTouchToStart(true);
 	}
 
 	/// <summary>
@@ -191,7 +190,7 @@ public class LoginScene : SceneBase
 			GetButton(GUEST_BUTTON).SetActiveEx(false);
 		} else {
 			var hasAccount = account.HasAccount();
-			GetButton(GUEST_BUTTON).SetActiveEx(!activate_guest_btn ? false : hasAccount);
+			GetButton(GUEST_BUTTON).SetActiveEx(activate_guest_btn && hasAccount);
 		}
 	}
 

@@ -188,13 +188,13 @@ public class TopMenu : MonoBehaviour {
 		Net.Instance.GetQuests(delegate(MsgQuestListResponse res) {
 			this.res = res;
 			IList<MsgQuest> quest_list = res.GetQuests(QuestType.General);
-			bool flag = true;
+			bool featuredGone = true;
 			if (quest_list.Count != 0) {
 				foreach (MsgQuest quest in quest_list) {
-					// flag ends false once the featured quest is found in the list. When
-					// this.quest is still null, flag stays true and a random pick is made.
+					// featuredGone ends false once the featured quest is found in the list. When
+					// this.quest is still null, it stays true and a random pick is made.
 					if (quest.EqualsEx(this.quest)) {
-						flag = false;
+						featuredGone = false;
 					}
 					if (quest.Is_completed) {
 						this.quest = quest;
@@ -208,7 +208,7 @@ public class TopMenu : MonoBehaviour {
 				}
 				// On an empty list nothing is changed, and the last featured quest stays on
 				// screen.
-				if (flag) {
+				if (featuredGone) {
 					setRandomAchievement();
 				}
 			}
@@ -228,26 +228,26 @@ public class TopMenu : MonoBehaviour {
 		lordLevel.SetNumber(lord.Villains_level);
 		// The left grid is rebuilt from scratch on each refresh: packages first, then booster,
 		// elixir and peace, so the order of these calls is the order on screen.
-		List<LeftIconGridCellData> leftGtidCell = new List<LeftIconGridCellData>();
-		InitPackageBtn(leftGtidCell);
+		List<LeftIconGridCellData> leftGridCells = new List<LeftIconGridCellData>();
+		InitPackageBtn(leftGridCells);
 		if (boosterTimer != null) {
 			if (lord.Boosters.Count > 0 || lord.Alert.Fevers.Count > 0) {
-				leftGtidCell.Add(new LeftIconGridCellData(LeftIconGridCellData.BOOSTER));
+				leftGridCells.Add(new LeftIconGridCellData(LeftIconGridCellData.BOOSTER));
 			}
 		}
 		if (btn_elixer != null) {
 			// Reads the lord from Net again instead of using the local lord; both are read in the
 			// same call.
-			List<string> eliCount = Net.Instance.GetLord().Alert.Broken_buildings;
-			if (eliCount.IsNotEmpty()) {
-				leftGtidCell.Add(new LeftIconGridCellData(LeftIconGridCellData.ELIXIR));
+			List<string> brokenBuildings = Net.Instance.GetLord().Alert.Broken_buildings;
+			if (brokenBuildings.IsNotEmpty()) {
+				leftGridCells.Add(new LeftIconGridCellData(LeftIconGridCellData.ELIXIR));
 			}
 		}
 		TimerData peaceTimerData = lord.GetPeaceTimer();
 		if (!peaceTimerData.IsOver()) {
-			leftGtidCell.Add(new LeftIconGridCellData(LeftIconGridCellData.PEACE));
+			leftGridCells.Add(new LeftIconGridCellData(LeftIconGridCellData.PEACE));
 		}
-		left_grid.SetModel(this, leftGtidCell);
+		left_grid.SetModel(this, leftGridCells);
 		
 		MsgHero hero = Net.Instance.GetHeroes().GetHero(lord.Head_hero_id);
 		// The head hero thumbnail is shown only once GetHeadHeroChanged reports 1 or more. Until
@@ -276,11 +276,7 @@ public class TopMenu : MonoBehaviour {
 		runeCount.SetResourceSimple(lord.Rune);
 
 		moraleCount.SetNumber(lord.Morale);
-		bool act = false;
-		if (Net.Instance.IsUnlocked("attend_popup")){
-			act = true;
-		}
-		buttons.GetButton("attedance_btn").SetButtonActive(act);
+		buttons.GetButton("attedance_btn").SetButtonActive(Net.Instance.IsUnlocked("attend_popup"));
 		// Runs on every lord change, so the featured achievement follows quest completion without
 		// a separate event.
 		setCompleteQuest();
@@ -303,13 +299,13 @@ public class TopMenu : MonoBehaviour {
 		int maxReplace = 2;
 		List<MsgShopLabel> returnShopLable = new List<MsgShopLabel>();
 		foreach (MsgShopLabel label in labels){
-			bool check = true;
+			bool isNew = true;
 			foreach (MsgShopLabel data in returnShopLable){
 				if (data.Label == label.Label) {
-					check = false;
+					isNew = false;
 				}
 			}
-			if (check && !Singleton<TutorialManager>.Instance.IsInitialTutorial()) {
+			if (isNew && !Singleton<TutorialManager>.Instance.IsInitialTutorial()) {
 				returnShopLable.Add(label);
 			}
 			// Compared after the add, so the loop stops as soon as the second distinct label is
@@ -826,14 +822,14 @@ public class TopMenu : MonoBehaviour {
 		List<MsgPackPopup> returnPackage = new List<MsgPackPopup>();
 		foreach (MsgPackPopup package in Net.Instance.GetPackage()) {
 			if (package.Hud_package_group != null) {
-				bool check = true;
+				bool isNew = true;
 				foreach (MsgPackPopup data in returnPackage) {
 					if (package.Hud_package_group == data.Hud_package_group) {
-						check = false;
+						isNew = false;
 						break;
 					}
 				}
-				if (check) {
+				if (isNew) {
 					returnPackage.Add(package);
 					list.Add(new LeftIconGridCellData(4, package));
 				}
