@@ -120,7 +120,7 @@ public class ColoSelectPopup : PopupBase {
 	void EnterColosseum(List<String> selectedIds) {
 		// Morale is checked before the deck is saved and the enter request is sent.
 		if (Net.Instance.CheckResourceEnough(colo.Need_morale, NavigatorCondiType.MORALE)){
-			AttackPopup.SeveDack(AttackPopup.DECK.E_DECK_COLOSSEUM, selectView.GetSelectedMsgHeroes());
+			AttackPopup.SaveDeck(AttackPopup.DECK.E_DECK_COLOSSEUM, selectView.GetSelectedMsgHeroes());
 			Net.Instance.EnterColosseum(selectedIds, delegate (MsgColosseumEnterResponse res) {
 				Close();
 				ColoOptionPopup.Open();

@@ -24,7 +24,7 @@ public static class AttackPopup {
 		return list.Count > 0 ? list : null;
 	}
 
-	public static void SeveDack(DECK deck, List<MsgHero> heroes) {
+	public static void SaveDeck(DECK deck, List<MsgHero> heroes) {
 		GamePrefs.SetString(Key(deck), string.Join(",", heroes.ConvertAll(h => h.Id)));
 	}
 }
