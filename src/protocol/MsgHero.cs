@@ -26,7 +26,7 @@ public class MsgUnitSimple {
 	public string Type_unit;
 
 	public bool IsEffective(MsgUnitSimple other) {
-		int a = Array.IndexOf(CYCLE, Type_unit);
-		return a >= 0 && other != null && Array.IndexOf(CYCLE, other.Type_unit) == (a + 1) % CYCLE.Length;
+		int ownIndex = Array.IndexOf(CYCLE, Type_unit);
+		return ownIndex >= 0 && other != null && Array.IndexOf(CYCLE, other.Type_unit) == (ownIndex + 1) % CYCLE.Length;
 	}
 }

@@ -7,29 +7,29 @@ namespace UnityEngine
 	public class Transform : Component, IEnumerable
 	{
 		internal readonly List<Transform> children = new List<Transform>();
-		Transform up;
+		Transform parentTransform;
 		public Vector3 localPosition;
 		public Vector3 localScale = Vector3.one;
 
-		public Transform parent { get { return up; } set { SetParent(value); } }
-		public Transform root { get { return (object)up == null ? this : up.root; } }
+		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+		public Transform root { get { return (object)parentTransform == null ? this : parentTransform.root; } }
 		public int childCount { get { return children.Count; } }
 
 		public Vector3 position {
-			get { return (object)up == null ? localPosition : up.position + localPosition; }
-			set { localPosition = (object)up == null ? value : value - up.position; }
+			get { return (object)parentTransform == null ? localPosition : parentTransform.position + localPosition; }
+			set { localPosition = (object)parentTransform == null ? value : value - parentTransform.position; }
 		}
 
 		public void SetParent(Transform p) {
-			if (ReferenceEquals(up, p)) {
+			if (ReferenceEquals(parentTransform, p)) {
 				return;
 			}
-			if ((object)up == null) {
+			if ((object)parentTransform == null) {
 				Player.roots.Remove(gameObject);
 			} else {
-				up.children.Remove(this);
+				parentTransform.children.Remove(this);
 			}
-			up = p;
+			parentTransform = p;
 			if (p == null) {
 				Player.roots.Add(gameObject);
 			} else {

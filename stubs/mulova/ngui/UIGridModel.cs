@@ -28,8 +28,8 @@ namespace mulova.ngui
 			for (int i = 0; i < list.Count; i++) {
 				int line = perLine > 0 ? i / perLine : 0;
 				int pos = perLine > 0 ? i % perLine : i;
-				bool go = horizontal ? action(line, pos, list[i]) : action(pos, line, list[i]);
-				if (!go) {
+				bool more = horizontal ? action(line, pos, list[i]) : action(pos, line, list[i]);
+				if (!more) {
 					return;
 				}
 			}

@@ -11,7 +11,7 @@ namespace com.evlalix.network {
 		LzServer server;
 		string planetId;
 		// the login answer, kept up to date
-		MsgAuthLogin2Response s = new MsgAuthLogin2Response();
+		MsgAuthLogin2Response session = new MsgAuthLogin2Response();
 		readonly HeroCollection heroes = new HeroCollection();
 
 		public void SetAddress(string address) {
@@ -26,7 +26,7 @@ namespace com.evlalix.network {
 		}
 
 		public MsgLord GetLord() {
-			return s.Lord;
+			return session.Lord;
 		}
 
 		public HeroCollection GetHeroes() {
@@ -34,44 +34,44 @@ namespace com.evlalix.network {
 		}
 
 		public MsgSetting GetSetting() {
-			return s.Setting;
+			return session.Setting;
 		}
 
 		public List<MsgItem> GetItems() {
-			return s.Items;
+			return session.Items;
 		}
 
 		public List<MsgTask> GetTasks() {
-			return s.Tasks;
+			return session.Tasks;
 		}
 
 		public List<MsgShopLabel> GetShopLabels() {
-			return s.Shop_labels;
+			return session.Shop_labels;
 		}
 
 		public List<MsgPackPopup> GetPackage() {
-			return s.Packages;
+			return session.Packages;
 		}
 
 		public MsgTimeBox GetTimeBoxStep() {
-			return s.Time_box;
+			return session.Time_box;
 		}
 
 		public int GetHeadHeroChanged() {
-			return s.Lord == null ? 0 : s.Lord.Head_hero_changed;
+			return session.Lord == null ? 0 : session.Lord.Head_hero_changed;
 		}
 
 		public bool IsUnlocked(string name) {
-			return s.Unlocks != null && s.Unlocks.Contains(name);
+			return session.Unlocks != null && session.Unlocks.Contains(name);
 		}
 
 		public Dictionary<string, string> setAndGetSwayParam() {
-			return new Dictionary<string, string> { { "lord_id", s.Lord.Id }, { "name", s.Lord.Name }, { "level", s.Lord.Level.ToString() }, { "planet", planetId } };
+			return new Dictionary<string, string> { { "lord_id", session.Lord.Id }, { "name", session.Lord.Name }, { "level", session.Lord.Level.ToString() }, { "planet", planetId } };
 		}
 
 		// not enough: opens the popup to buy or use the resource
 		public bool CheckResourceEnough(int need, NavigatorCondiType type) {
-			MsgLord l = s.Lord;
+			MsgLord l = session.Lord;
 			if (l != null && (type == NavigatorCondiType.AP ? l.Ap : l.Morale) >= need) {
 				return true;
 			}
@@ -88,18 +88,18 @@ namespace com.evlalix.network {
 
 		void SetLord(MsgLord l) {
 			if (l != null) {
-				s.Lord = l;
+				session.Lord = l;
 				EventComponent.SendEvent("lord.changed");
 			}
 		}
 
 		void SetTimeBox(MsgTimeBox box) {
-			s.Time_box = box;
+			session.Time_box = box;
 			RefreshChat();
 		}
 
 		public void RefreshChat() {
-			EventComponent.SendEvent("chat_refresh", new ChatHistory(s.Time_box != null ? (int)s.Time_box.Time_left : -1));
+			EventComponent.SendEvent("chat_refresh", new ChatHistory(session.Time_box != null ? (int)session.Time_box.Time_left : -1));
 		}
 
 		// puts each in place of the one with the same key, or adds it
@@ -132,7 +132,7 @@ namespace com.evlalix.network {
 
 		public void LogIn(Action<MsgAuthLogin2Response> cb, ErrorCallback err = null) {
 			Post(new LoginRequest(server), res => {
-				s = res;
+				session = res;
 				heroes.GetHeroes().Clear();
 				MergeHeroes(res.Heroes);
 				SetLord(res.Lord);
@@ -144,7 +144,7 @@ namespace com.evlalix.network {
 		public void Logout(Action cb, ErrorCallback err = null) {
 			var req = new LogoutRequest(server);
 			req.success = () => {
-				s = new MsgAuthLogin2Response();
+				session = new MsgAuthLogin2Response();
 				heroes.GetHeroes().Clear();
 				cb?.Invoke();
 			};
@@ -199,7 +199,7 @@ namespace com.evlalix.network {
 
 		public void UseItem(string type, int count, Action<MsgItemUseResponse> cb, ErrorCallback err = null) {
 			Post(new ItemUseRequest(server, type, count), res => {
-				Merge(s.Items, i => i.Type, res.Item);
+				Merge(session.Items, i => i.Type, res.Item);
 				SetLord(res.Lord);
 				cb(res);
 			}, err);
@@ -207,8 +207,8 @@ namespace com.evlalix.network {
 
 		public void UseSkipItem(string type, string taskId, Action<MsgItemUsetimereduceticketResponse> cb, ErrorCallback err = null) {
 			Post(new ItemTimeReduceRequest(server, type, taskId), res => {
-				Merge(s.Items, i => i.Type, res.Item);
-				Merge(s.Tasks, t => t.Id, res.Task);
+				Merge(session.Items, i => i.Type, res.Item);
+				Merge(session.Tasks, t => t.Id, res.Task);
 				cb(res);
 			}, err);
 		}
@@ -216,8 +216,8 @@ namespace com.evlalix.network {
 		public void GetShopInfo(Action<MsgItemShopResponse> cb, ErrorCallback err = null) {
 			Post(new ShopInfoRequest(server), res => {
 				Func<List<MsgShopLabel>, string> text = l => string.Join(",", (l ?? new List<MsgShopLabel>()).ConvertAll(e => e.Label + "/" + e.Shop_item_id));
-				if (text(res.Shop_labels) != text(s.Shop_labels)) {
-					s.Shop_labels = res.Shop_labels;
+				if (text(res.Shop_labels) != text(session.Shop_labels)) {
+					session.Shop_labels = res.Shop_labels;
 					EventComponent.SendEvent("shopevent.chagned", res.Shop_labels);
 				}
 				cb(res);
@@ -246,7 +246,7 @@ namespace com.evlalix.network {
 			req.Hero_ids = heroIds;
 			Post(new PortalAttackRequest(server, req), res => {
 				MergeHeroes(res.Heroes);
-				MsgLord l = s.Lord;
+				MsgLord l = session.Lord;
 				if (l != null) {
 					l.Ap = res.Lord_simple.Ap;
 					l.Peace_time = res.Lord_simple.Peace_time;
