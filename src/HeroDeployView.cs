@@ -224,10 +224,9 @@ public class HeroDeployView : MonoBehaviour
         this.maxSelectionCount = maxSelectionCount;
         for (int i = 0; i < maxSelectionCount; i++)
         {
-            int slot_no = i;
-            SetHero(slot_no, null);
-            heroSlots[slot_no].veryFirst = true;
-            heroSlots[slot_no].SetSelectCallback(SelectSlotCustom);
+            SetHero(i, null);
+            heroSlots[i].veryFirst = true;
+            heroSlots[i].SetSelectCallback(SelectSlotCustom);
         }
         for (int i = 0; i < heroes.Count; i++)
         {
@@ -628,9 +627,9 @@ public class HeroDeployView : MonoBehaviour
         return -1;
     }
     Action<HeroDeploySlot> heroCallback;
-    public void ChangeMode(bool modeplay)
+    public void ChangeMode(bool clear)
     {
-        clearMode = modeplay;
+        clearMode = clear;
     }
     public int GetSelectionIndex()
     {
@@ -673,17 +672,17 @@ public class HeroDeployView : MonoBehaviour
     public List<int> GetSlotIndex()
     {
         List<MsgHero> list = new List<MsgHero>();
-        List<int> slot = new List<int>();
+        List<int> slotIndexes = new List<int>();
         for (int i = 0; i < maxSelectionCount; i++)
         {
             MsgHero h = heroSlots[i].GetHero();
             if (h != null && list.Contains(h) == false)
             {
                 list.Add(h);
-                slot.Add(i);
+                slotIndexes.Add(i);
             }
         }
-        return slot;
+        return slotIndexes;
     }
 
     public HeroDeploySlot GetSlotHero(string hero_id)

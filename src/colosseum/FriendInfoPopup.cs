@@ -14,8 +14,8 @@ public class FriendInfoPopup : TextPopup {
 	public enum INVITE_PROFILE { GUILD, FRIEND }
 
 	public static void Open(FriendInfoPopupData d) {
-		var social = d.dpFriend != null ? d.dpFriend.name : null;
+		var friendName = d.dpFriend != null ? d.dpFriend.name : null;
 		var info = d.member != null ? string.Format("{0} Lv.{1}", d.member.Name, d.member.Villains_level) : null;
-		Show<FriendInfoPopup>(social, info, null, null);
+		Show<FriendInfoPopup>(friendName, info, null, null);
 	}
 }

@@ -14,8 +14,7 @@ public class HeroSelectView : MonoBehaviour {
 
 	public static List<Comparison<MsgHero>> GetSortItems(bool descending, params HeroSortType[] types) {
 		var list = new List<Comparison<MsgHero>>();
-		foreach (var t in types) {
-			var type = t;
+		foreach (var type in types) {
 			list.Add((a, b) => descending ? SortKey(type, b).CompareTo(SortKey(type, a)) : SortKey(type, a).CompareTo(SortKey(type, b)));
 		}
 		return list;

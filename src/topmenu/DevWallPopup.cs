@@ -8,6 +8,6 @@ public class DevWallPopup : PlainPopup {
 	}
 
 	protected override TopMenuInfo Info() {
-		return new TopMenuInfo(Message.Get((string)seed), null, null, (string)seed);
+		return new TopMenuInfo(Message.Get((string)seed), null, null, seed);
 	}
 }
