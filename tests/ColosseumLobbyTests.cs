@@ -31,15 +31,15 @@ public class ColosseumLobbyTests {
 	[Fact] // a raised best boasts once of a friend strictly between the old and new record, once the player's own user is known
 	public void RaisedBestBoastsOnce() {
 		Reset();
-		var f = API.World.Data["social_friends"];
-		f[0]["Colosseum_win_count_best"] = 3;
-		f[1]["Colosseum_win_count_best"] = 4;
+		var friends = API.World.Data["social_friends"];
+		friends[0]["Colosseum_win_count_best"] = 3;
+		friends[1]["Colosseum_win_count_best"] = 4;
 		LogInToCity();
 		Enter();
 		Colo["Win_count_best"] = 4;
 		Enter();
 		Assert.False(Shown<ColoBoastPopup>());
-		f[0]["Colosseum_win_count_best"] = 5;
+		friends[0]["Colosseum_win_count_best"] = 5;
 		Colo["Win_count_best"] = 6;
 		var users = API.World.Data["platform"]["users"];
 		var me = users[DPLEx.GetSocialType()];

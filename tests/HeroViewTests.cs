@@ -87,41 +87,41 @@ public class HeroViewTests {
 		return Player.Create<HeroLevelProgressAnim>();
 	}
 
-	static HeroLevelProgressData D() {
+	static HeroLevelProgressData ThreeToFive() {
 		return new HeroLevelProgressData { oldLevel = 3, oldProgress = 0.5f, destLevel = 5, destProgress = 0.2f, maxLevel = 10 };
 	}
 
 	// Level 3 at 50% fills through level 4 to level 5 at 20%: two level-up effects, one callback.
 	[Fact]
 	public void LevelUpThreeToFive() {
-		HeroLevelProgressAnim a = Bar();
+		HeroLevelProgressAnim anim = Bar();
 		int done = 0;
-		a.Begin(D(), () => done++);
+		anim.Begin(ThreeToFive(), () => done++);
 		TestGame.Frames(50);
-		Assert.Equal("Lv.4", a.level.text);
+		Assert.Equal("Lv.4", anim.level.text);
 		Assert.Equal(0, done);
 		TestGame.Frames(100);
-		Assert.Equal("Lv.5", a.level.text);
-		Assert.Equal("20%", a.per.text);
-		Assert.Equal(0.2f, a.progress.GetValue(2));
-		Assert.Equal(2, a.particle.playCount);
+		Assert.Equal("Lv.5", anim.level.text);
+		Assert.Equal("20%", anim.per.text);
+		Assert.Equal(0.2f, anim.progress.GetValue(2));
+		Assert.Equal(2, anim.particle.playCount);
 		Assert.Equal(1, done);
 	}
 
 	// Skip shows the end at once and completes on the next frame; each Begin calls back only its own callback, once.
 	[Fact]
 	public void SkipAndOneCallbackPerBegin() {
-		HeroLevelProgressAnim a = Bar();
+		HeroLevelProgressAnim anim = Bar();
 		int first = 0, second = 0;
-		a.Begin(D(), () => first++);
+		anim.Begin(ThreeToFive(), () => first++);
 		TestGame.Frames(2);
-		Assert.True(a.Skip());
-		Assert.Equal("Lv.5", a.level.text);
-		Assert.Equal("20%", a.per.text);
+		Assert.True(anim.Skip());
+		Assert.Equal("Lv.5", anim.level.text);
+		Assert.Equal("20%", anim.per.text);
 		TestGame.Frames(5);
 		Assert.Equal(1, first);
-		Assert.False(a.Skip());
-		a.Begin(D(), () => second++);
+		Assert.False(anim.Skip());
+		anim.Begin(ThreeToFive(), () => second++);
 		TestGame.Frames(150);
 		Assert.Equal(1, first);
 		Assert.Equal(1, second);

@@ -39,12 +39,12 @@ public class LoginTests {
 		BuildConfig.ZONE = "DEV";
 		try {
 			TestGame.Reset();
-			JsonData p = API.World.Data["platform"];
-			p["server"] = "{\"address_infos\":[]}";
+			JsonData platform = API.World.Data["platform"];
+			platform["server"] = "{\"address_infos\":[]}";
 			API.World.Data["planets"] = JsonMapper.ToObject("[{\"Id\":\"p2\",\"Name\":\"Mars\"}]");
 			Application.LoadLevel("login");
 			TestGame.Frames();
-			p["server"] = "{\"address_infos\":[{\"name\":\"a\",\"address_str\":\"http://a\"}]}";
+			platform["server"] = "{\"address_infos\":[{\"name\":\"a\",\"address_str\":\"http://a\"}]}";
 			TestGame.Tap("ErrorMessagePopup/ok_button");
 			Assert.False(Shown<PlanetServerPopup>());
 			Assert.True(Shown<MenuPopup>());

@@ -37,7 +37,7 @@ static class TestGame {
 		return Get<UILabel>(path).text;
 	}
 
-	// The program's start through the login scene to the city on a one-planet world state: picks the first planet if asked.
+	// The program's start through the login scene to the city: picks the first planet when the planet picker shows, closes the notice.
 	public static void LogInToCity() {
 		Application.LoadLevel("login");
 		Frames();
